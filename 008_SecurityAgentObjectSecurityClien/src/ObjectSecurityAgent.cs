@@ -1,0 +1,354 @@
+using SecurityAgent.ObjectSecurity.Client.FieldSecurityServiceReference;
+using SecurityAgent.ObjectSecurity.Client.ObjectSecurityServiceReference;
+
+namespace SecurityAgent.ObjectSecurity.Client
+{
+    using System.Configuration;
+    using System.ServiceModel;
+    using System.ServiceModel.Configuration;
+    using System.Threading;
+
+
+    /// <summary>
+    /// Static front end over the object and field security services that maps service faults to
+    /// local exceptions; all state is shared across threads and callers.
+    /// </summary>
+    public class ObjectSecurityAgent
+    {
+        #region Properties and Fields
+
+        /// <summary>
+        /// Read on every access, so an ObjectSecurityService section that is missing or of another
+        /// type fails here on first use.
+        /// </summary>
+        private static ObjectSecurityAgentConfigurationSection _config
+        {
+            get
+            {
+                object section = ConfigurationManager.GetSection("ObjectSecurityService");
+                var config = (ObjectSecurityAgentConfigurationSection) section;
+                return config;
+            }
+        }
+
+        private static string _applicationKey;
+
+        public static ObjectSecurityServiceClient ObjectServiceClient
+        {
+            get
+            {
+                // Built once and reused for the process lifetime; the check is not locked, so two
+                // threads starting at once may each create a client.
+                if (_serviceObjectClient == null)
+                {
+                    // An empty endpoint name falls back to the client's default configuration; a
+                    // non-empty one must match a configured endpoint name.
+                    if (string.IsNullOrEmpty(_config.ObjectServiceEndPoint))
+                    {
+                        _serviceObjectClient = new ObjectSecurityServiceClient();
+                    }
+                    else
+                    {
+                        _serviceObjectClient = new ObjectSecurityServiceClient(_config.ObjectServiceEndPoint);
+                    }
+                }
+                return _serviceObjectClient;
+            }
+        }
+
+        public static FieldSecurityServiceClient FieldServiceClient
+        {
+            get
+            {
+                // Same lazy, unlocked creation as the object client, but against the field
+                // endpoint setting.
+                if (_serviceFieldClient == null)
+                {
+                    if (string.IsNullOrEmpty(_config.FieldServiceEndPoint))
+                    {
+                        _serviceFieldClient = new FieldSecurityServiceClient();
+                    }
+                    else
+                    {
+                        _serviceFieldClient = new FieldSecurityServiceClient(_config.FieldServiceEndPoint);
+                    }
+                }
+                return _serviceFieldClient;
+            }
+        }
+
+        private static ObjectSecurityServiceClient _serviceObjectClient;
+        private static FieldSecurityServiceClient _serviceFieldClient;
+        private static SASIdentity _sasIdentity;
+
+        public static string CurrentUserToken
+        {
+            get
+            {
+                // Cached from the first caller's thread principal and then reused for every thread
+                // and later caller, so the token stays that of the first user.
+                if (_sasIdentity == null)
+                {
+                    // The cast throws when the principal's identity is not a SASIdentity.
+                    _sasIdentity = (SASIdentity) Thread.CurrentPrincipal.Identity;
+                }
+
+                // Reached only when the principal's identity itself is null; the empty token is
+                // then passed on to the service unchanged.
+                if (_sasIdentity == null)
+                {
+                    return string.Empty;
+                }
+
+                return _sasIdentity.UserToken;
+            }
+        }
+
+        private static string GetConfigValue(string configValue, string defaultValue)
+        {
+            if (string.IsNullOrEmpty(configValue))
+            {
+                return defaultValue;
+            }
+
+            return configValue;
+        }
+
+        public static string ApplicationKey
+        {
+            get
+            {
+                // A null or empty value set through the setter is replaced by the configured key
+                // on the next read.
+                if (string.IsNullOrEmpty(_applicationKey))
+                {
+                    _applicationKey = _config.ApplicationKey;
+                }
+                return _applicationKey;
+            }
+            set { _applicationKey = value; }
+        }
+
+        #endregion
+
+        #region Base Agent Methods
+
+        /// <summary>
+        /// Method returns the value of a specific setting for an object using the current user information to assemble the user's security roles.
+        /// </summary>
+        public static string GetObjectSettingValue(string objectName, string setting)
+        {
+            return GetObjectSettingValue(objectName, setting, CurrentUserToken);
+        }
+
+        /// <summary>
+        /// Maps typed faults to local exceptions; any other FaultException becomes a plain
+        /// Exception carrying the message and the reason.
+        /// </summary>
+        public static string GetObjectSettingValue(string objectName, string setting, string userToken)
+        {
+            try
+            {
+                string stringValue = ObjectServiceClient.GetObjectSettingValue(ApplicationKey, userToken, objectName, setting);
+                return stringValue;
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new System.Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+
+        /// <summary>
+        /// Method returns all object settings in the form of an XML fragment using the current user information to assemble the user's security roles.
+        /// </summary>
+        public static string GetObjectSettings(string objectName)
+        {
+            return GetObjectSettings(objectName, CurrentUserToken);
+        }
+
+        public static string GetObjectSettings(string objectName, string userToken)
+        {
+            try
+            {
+                string stringValue = ObjectServiceClient.GetObjectSettings(ApplicationKey, userToken, objectName);
+                return stringValue;
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new System.Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+
+        /// <summary>
+        /// Method returns the value of a field level setting for a field using the current user
+        /// </summary>
+        public static string GetFieldSettingValue(string objectName, string fieldName, string setting)
+        {
+            return GetFieldSettingValue(objectName, fieldName, setting, CurrentUserToken);
+        }
+
+        public static string GetFieldSettingValue(string objectName, string fieldName, string setting, string userToken)
+        {
+            try
+            {
+                string stringValue = FieldServiceClient.GetFieldSettingValue(ApplicationKey, userToken, objectName, fieldName, setting);
+                return stringValue;
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new System.Exception(ex.Message + ":" + ex.Reason);
+            } 
+        }
+
+        /// <summary>
+        /// Method returns Field Level Security Settings with the current user
+        /// </summary>
+        public static string GetFieldSettings(string objectName, string fieldName)
+        {
+            return GetFieldSettings(objectName, fieldName, CurrentUserToken);
+        }
+
+        public static string GetFieldSettings(string objectName, string fieldName, string userToken)
+        {
+            try
+            {
+                string stringValue = FieldServiceClient.GetFieldSettings(ApplicationKey, userToken, objectName, fieldName);
+                return stringValue;
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new System.Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+
+        #endregion
+        
+        /// <summary>
+        /// Uses the cached current-user token, so the result reflects the first user seen by the
+        /// agent.
+        /// </summary>
+        public static AccessLevel CheckObjectAccess(string objectName)
+        {
+            return CheckObjectAccess(objectName, CurrentUserToken);
+        }
+
+        /// <summary>
+        /// Method returns an accesslevel object with properties showing which access permissions the current user has with an object.
+        ///  for unauthorized objects, the return object is null.
+        /// </summary>
+        /// <param name="objectName">ObjectName to evaluate</param>
+        /// <param name="userToken">User to evaluate</param>
+        /// <returns>Access level is an object containing boolean flags for permissions</returns>
+        public static AccessLevel CheckObjectAccess(string objectName, string userToken)
+        {
+            try
+            {
+                // Field-level detail is not requested because only the access flags are used.
+                ObjectClaim objectClaim = ObjectServiceClient.GetObjectClaim(ApplicationKey, userToken, objectName, false);
+
+                // A null claim gives a null access level rather than an exception, so callers must
+                // check for null.
+                AccessLevel objectAccess = objectClaim != null ? objectClaim.ObjectAccess : (AccessLevel) null;
+                return objectAccess;
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new System.Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+
+        /// <summary>
+        /// Method returns an ObjectClaim for all objects given a certain category assigned for the given user and
+        ///  combining all roles assigned to that user. If the category is empty, ALL categories are returned.
+        /// </summary>
+        /// <param name="category">Category name to retrieve</param>
+        public static ObjectClaim[] GetClaimsForCategory(string category)
+        {
+            return GetClaimsForCategory(category, CurrentUserToken);
+        }
+
+        /// <summary>
+        /// Both branches ask for field detail on every returned claim.
+        /// </summary>
+        public static ObjectClaim[] GetClaimsForCategory(string category, string userToken)
+        {
+            try
+            {
+                // A null or empty category asks for claims across every category instead of
+                // filtering.
+                if (string.IsNullOrEmpty(category))
+                {
+                    return ObjectServiceClient.GetAllObjects(ApplicationKey, userToken, true);
+                }
+                
+                ObjectClaim[] objectClaims = ObjectServiceClient.GetObjectsByCategory(ApplicationKey, userToken, category, true);
+                return objectClaims;
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new System.Exception(ex.Message + ":" + ex.Reason);
+            } 
+        }
+
+        /// <summary>
+        /// Passing an empty category routes to the all-objects call.
+        /// </summary>
+        public static ObjectClaim[] GetClaims(string userToken)
+        {
+            return GetClaimsForCategory(string.Empty, userToken);
+        }
+
+        public static ObjectClaim[] GetClaims()
+        {
+            return GetClaimsForCategory(string.Empty, CurrentUserToken);
+        }
+    }
+}

@@ -1,0 +1,118 @@
+namespace SecurityAgent.MembershipProviderServiceReference {
+    
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="MembershipProviderServiceReference.IMembershipProviderService")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public interface IMembershipProviderService {
+        [System.ServiceModel.ServiceKnownType(typeof(System.Web.Security.MembershipCreateStatus))]
+        [System.ServiceModel.ServiceKnownType(typeof(string[]))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipal))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipalCollection))]
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/ExpireToken", ReplyAction="http://tempuri.org/IMembershipProviderService/ExpireTokenResponse")]
+        bool ExpireToken(string applicationKey, object userToken);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetEnablePasswordReset", ReplyAction="http://tempuri.org/IMembershipProviderService/GetEnablePasswordResetResponse")]
+        bool GetEnablePasswordReset(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetEnablePasswordRetrieval", ReplyAction="http://tempuri.org/IMembershipProviderService/GetEnablePasswordRetrievalResponse")]
+        bool GetEnablePasswordRetrieval(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetMinRequiredPasswordLength", ReplyAction="http://tempuri.org/IMembershipProviderService/GetMinRequiredPasswordLengthResponse")]
+        int GetMinRequiredPasswordLength(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetPasswordAttemptWindow", ReplyAction="http://tempuri.org/IMembershipProviderService/GetPasswordAttemptWindowResponse")]
+        int GetPasswordAttemptWindow(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetPasswordFormat", ReplyAction="http://tempuri.org/IMembershipProviderService/GetPasswordFormatResponse")]
+        int GetPasswordFormat(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetPasswordStrengthRegularExpression", ReplyAction="http://tempuri.org/IMembershipProviderService/GetPasswordStrengthRegularExpressionRespo" +
+            "nse")]
+        string GetPasswordStrengthRegularExpression(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetRequiresQuestionAndAnswer", ReplyAction="http://tempuri.org/IMembershipProviderService/GetRequiresQuestionAndAnswerResponse")]
+        bool GetRequiresQuestionAndAnswer(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetRequiresUniqueEmail", ReplyAction="http://tempuri.org/IMembershipProviderService/GetRequiresUniqueEmailResponse")]
+        bool GetRequiresUniqueEmail(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetMaxInvalidPasswordAttempt", ReplyAction="http://tempuri.org/IMembershipProviderService/GetMaxInvalidPasswordAttemptResponse")]
+        int GetMaxInvalidPasswordAttempt(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetMinRequiredNonAlphanumericCharacters", ReplyAction="http://tempuri.org/IMembershipProviderService/GetMinRequiredNonAlphanumericCharactersRes" +
+            "ponse")]
+        int GetMinRequiredNonAlphanumericCharacters(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/ChangePassword", ReplyAction="http://tempuri.org/IMembershipProviderService/ChangePasswordResponse")]
+        bool ChangePassword(string applicationKey, string username, string oldPassword, string newPassword);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/ChangePasswordQuestionAndAnswer", ReplyAction="http://tempuri.org/IMembershipProviderService/ChangePasswordQuestionAndAnswerResponse" +
+            "")]
+        bool ChangePasswordQuestionAndAnswer(string applicationKey, string username, string password, string newPasswordQuestion, string newPasswordAnswer);
+        
+        [System.ServiceModel.ServiceKnownType(typeof(System.Web.Security.MembershipCreateStatus))]
+        [System.ServiceModel.ServiceKnownType(typeof(string[]))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipal))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipalCollection))]
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/CreateUser", ReplyAction="http://tempuri.org/IMembershipProviderService/CreateUserResponse")]
+        SecurityPrincipal CreateUser(out System.Web.Security.MembershipCreateStatus status, string applicationKey, string username, string password, string email, string passwordQuestion, string passwordAnswer, bool isApproved, object providerUserKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/DeleteUser", ReplyAction="http://tempuri.org/IMembershipProviderService/DeleteUserResponse")]
+        bool DeleteUser(string applicationKey, string operatorToken, string username, bool deleteAllRelatedData);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/FindUsersByEmail", ReplyAction="http://tempuri.org/IMembershipProviderService/FindUsersByEmailResponse")]
+        SecurityPrincipalCollection FindUsersByEmail(out int totalRecords, string applicationKey, string emailToMatch, int pageIndex, int pageSize);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/FindUsersByName", ReplyAction="http://tempuri.org/IMembershipProviderService/FindUsersByNameResponse")]
+        SecurityPrincipalCollection FindUsersByName(out int totalRecords, string applicationKey, string usernameToMatch, int pageIndex, int pageSize);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetAllUsers", ReplyAction="http://tempuri.org/IMembershipProviderService/GetAllUsersResponse")]
+        SecurityPrincipalCollection GetAllUsers(out int totalRecords, string applicationKey, string operatorToken, int pageIndex, int pageSize);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetNumberOfUsersOnline", ReplyAction="http://tempuri.org/IMembershipProviderService/GetNumberOfUsersOnlineResponse")]
+        int GetNumberOfUsersOnline(string applicationKey);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetPassword", ReplyAction="http://tempuri.org/IMembershipProviderService/GetPasswordResponse")]
+        string GetPassword(string applicationKey, string username, string answer);
+        
+        [System.ServiceModel.ServiceKnownType(typeof(System.Web.Security.MembershipCreateStatus))]
+        [System.ServiceModel.ServiceKnownType(typeof(string[]))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipalCollection))]
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetUserByUserName", ReplyAction="http://tempuri.org/IMembershipProviderService/GetUserByUserNameResponse")]
+        SecurityPrincipal GetUserByUserName(string applicationKey, string username, bool userIsOnline);
+        
+        [System.ServiceModel.ServiceKnownType(typeof(System.Web.Security.MembershipCreateStatus))]
+        [System.ServiceModel.ServiceKnownType(typeof(string[]))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipal))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipalCollection))]
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetUserByKey", ReplyAction="http://tempuri.org/IMembershipProviderService/GetUserByKeyResponse")]
+        SecurityPrincipal GetUserByKey(string applicationKey, object providerUserKey, bool userIsOnline);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/GetUserNameByEmail", ReplyAction="http://tempuri.org/IMembershipProviderService/GetUserNameByEmailResponse")]
+        string GetUserNameByEmail(string applicationKey, string email);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/ResetPassword", ReplyAction="http://tempuri.org/IMembershipProviderService/ResetPasswordResponse")]
+        string ResetPassword(string applicationKey, string username, string answer);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/UnlockUser", ReplyAction="http://tempuri.org/IMembershipProviderService/UnlockUserResponse")]
+        bool UnlockUser(string applicationKey, string operatorToken, string userName);
+        
+        [System.ServiceModel.ServiceKnownType(typeof(System.Web.Security.MembershipCreateStatus))]
+        [System.ServiceModel.ServiceKnownType(typeof(string[]))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipalCollection))]
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/UpdateUser", ReplyAction="http://tempuri.org/IMembershipProviderService/UpdateUserResponse")]
+        void UpdateUser(string applicationKey, string operatorToken, string userName, SecurityPrincipal user);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/ValidateUser", ReplyAction="http://tempuri.org/IMembershipProviderService/ValidateUserResponse")]
+        bool ValidateUser(string applicationKey, string username, string password);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/ValidateAndRegisterUser", ReplyAction="http://tempuri.org/IMembershipProviderService/ValidateAndRegisterUserResponse")]
+        string ValidateAndRegisterUser(string applicationKey, string username, string password);
+        
+        [System.ServiceModel.ServiceKnownType(typeof(System.Web.Security.MembershipCreateStatus))]
+        [System.ServiceModel.ServiceKnownType(typeof(string[]))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipal))]
+        [System.ServiceModel.ServiceKnownType(typeof(SecurityPrincipalCollection))]
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMembershipProviderService/ObtainServiceUserByToken", ReplyAction="http://tempuri.org/IMembershipProviderService/ObtainServiceUserByTokenResponse")]
+        SecurityPrincipal ObtainServiceUserByToken(string serviceApp, object userToken);
+    }
+}

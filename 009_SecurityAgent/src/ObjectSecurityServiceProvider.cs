@@ -1,0 +1,317 @@
+using System;
+using System.Threading;
+using SecurityAgent.ObjectSecurityServiceReference;
+using SecurityAgent.FieldSecurityServiceReference;
+using System.ServiceModel;
+using System.Configuration;
+
+namespace SecurityAgent
+{
+    /// <summary>
+    /// Static entry point for asking the security service about the current user. Each call sends
+    /// ApplicationKey and CurrentUserToken, and service faults are rethrown as local exceptions.
+    /// </summary>
+    public class ObjectSecurityServiceProvider
+    {
+
+        /// <summary>
+        /// These static fields are shared by every thread and every caller in the process.
+        /// </summary>
+        private static string _applicationKey;
+
+        private static ObjectSecurityServiceClient _serviceObjectClient;
+        private static FieldSecurityServiceClient _serviceFieldClient;
+
+
+        private static SASIdentity _sasIdentity;
+
+        private static ObjectSecurityProviderConfigurationSection _config
+        {
+            get
+            {
+                // The section is read again on every access, not cached. It is null when no
+                // "ObjectSecurityService" section is configured.
+                Object obj = ConfigurationManager.GetSection("ObjectSecurityService");
+                
+                return (ObjectSecurityProviderConfigurationSection)obj;
+            }
+        }
+
+        public static ObjectSecurityServiceClient ObjectServiceClient
+        {
+            get
+            {
+                // The proxy is created once and shared by all callers for the life of the process.
+                if (_serviceObjectClient == null)
+                {
+                    // With no endpoint name configured, the parameterless proxy constructor is
+                    // used and WCF picks the client endpoint from configuration by contract.
+                    if (String.IsNullOrEmpty(_config.ObjectServiceEndPoint))
+                    {
+                        _serviceObjectClient = new ObjectSecurityServiceClient();
+                    }
+                    else
+                    {
+                        _serviceObjectClient = new ObjectSecurityServiceClient(_config.ObjectServiceEndPoint);
+                    }
+                }
+                
+                return _serviceObjectClient; ;
+            }
+        }
+
+        /// <summary>
+        /// This works like ObjectServiceClient but reads FieldServiceEndPoint, so the two services
+        /// can be configured separately.
+        /// </summary>
+        public static FieldSecurityServiceClient FieldServiceClient
+        {
+            get
+            {
+                if (_serviceFieldClient == null)
+                {
+                    if (String.IsNullOrEmpty(_config.FieldServiceEndPoint))
+                    {
+                        _serviceFieldClient = new FieldSecurityServiceClient();
+                    }
+                    else
+                    {
+                        _serviceFieldClient = new FieldSecurityServiceClient(_config.FieldServiceEndPoint);
+                    }
+                }
+                
+                return _serviceFieldClient; ;
+            }
+        }
+
+
+        public static string CurrentUserToken
+        {
+            get
+            {
+                if (_sasIdentity == null)
+                {
+                    // The direct cast throws InvalidCastException when the current principal's
+                    // identity is not a SASIdentity. The result is cached in a static field, so
+                    // the identity read on the first call is reused for every later call on any
+                    // thread.
+                    _sasIdentity = (SASIdentity)Thread.CurrentPrincipal.Identity;
+                }
+                
+                // This is reached only when Thread.CurrentPrincipal.Identity itself is null.
+                // Callers then send an empty user token.
+                if (_sasIdentity == null)
+                {
+                    return String.Empty;
+                }
+
+                return _sasIdentity.UserToken;
+            }
+        }
+
+
+        /// <summary>
+        /// Returns defaultValue for both null and empty input. Any other string, including
+        /// whitespace, is returned unchanged.
+        /// </summary>
+        private static string GetConfigValue(string configValue, string defaultValue)
+        {
+            if (String.IsNullOrEmpty(configValue))
+            {
+               return defaultValue;
+            }
+            else
+            {
+                return configValue;
+            }
+        }
+
+        public static string ApplicationKey
+        {
+            get
+            {
+                // A null or empty key, including one assigned through the setter, makes the next
+                // read fall back to the configured value.
+                if (String.IsNullOrEmpty(_applicationKey))
+                {
+                    _applicationKey = _config.ApplicationKey;
+                }
+                return _applicationKey;
+            }
+            set
+            {
+                _applicationKey = value;
+            }
+        }
+
+
+        public static string GetObjectSettingValue(string objectName, string setting)
+        {
+            try
+            {
+                string value = ObjectServiceClient.GetObjectSettingValue(ApplicationKey, CurrentUserToken, objectName, setting);
+                return (value);
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                // Any other service fault surfaces as a plain Exception whose message joins the
+                // fault message and reason with a colon.
+                throw new Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+
+        public static string GetObjectSettings(string objectName)
+        {
+            try
+            {
+                string value = ObjectServiceClient.GetObjectSettings(ApplicationKey, CurrentUserToken, objectName);
+                return (value);
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+
+
+
+
+        public static string GetFieldSettingValue(string objectName, string fieldName, string setting)
+        {
+            try
+            {
+                string value = FieldServiceClient.GetFieldSettingValue(ApplicationKey, CurrentUserToken, objectName, fieldName, setting);
+                return (value);
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+
+
+        public static string GetFieldSettings(string objectName, string fieldName)
+        {
+            try
+            {
+                string value = FieldServiceClient.GetFieldSettings(ApplicationKey, CurrentUserToken, objectName, fieldName);
+                return (value);
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+
+        public static AccessLevel CheckObjectAccess(string objectName)
+        {
+            try
+            {
+                ObjectClaim claim = ObjectServiceClient.GetObjectClaim(ApplicationKey, CurrentUserToken, objectName, false);
+                
+                if (claim != null)
+                {
+                    return claim.ObjectAccess;
+                }
+                
+                // Null means the service returned no claim for the object, so callers must tell
+                // "no claim" apart from a returned access level.
+                return null;
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+
+        public static ObjectClaim[] GetClaims(string category)
+        {
+            try
+            {
+                // A null or empty category requests every object instead of filtering by category.
+                if (String.IsNullOrEmpty(category))
+                {
+                    return ObjectServiceClient.GetAllObjects(ApplicationKey, CurrentUserToken, (true)); 
+                }
+                else
+                {
+                    return ObjectServiceClient.GetObjectsByCategory((ApplicationKey), CurrentUserToken, category, (true)); 
+                }
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new Exception(ex.Message + ":" + ex.Reason);
+            }
+        }
+        public static ObjectClaim[] GetClaims()
+        {
+            try
+            {
+                // An empty category selects the unfiltered GetAllObjects call in the overload
+                // above.
+                return GetClaims(String.Empty); 
+            }
+            catch (FaultException<UnauthorizedAccessFault> ex)
+            {
+                throw new UnauthorizedAccessException(ex.Detail);
+            }
+            catch (FaultException<SecurityFault> ex)
+            {
+                throw new GeneralSecurityException(ex.Detail);
+            }
+            catch (FaultException ex)
+            {
+                throw new Exception(ex.Message + ":" + ex.Reason);
+            }
+
+        }
+    }
+}

@@ -1,0 +1,45 @@
+#region using directives
+
+using System;
+using FennoLia.Entities;
+using FennoLia.Data;
+using FennoLia.Data.Bases;
+
+#endregion
+
+namespace FennoLia.Data.Bases
+{
+	#region SecurityTokenParameterBuilder
+
+	/// <summary>
+	/// This class is used to easily build up a filter clause
+	/// </summary>
+	[System.CLSCompliant(true)]
+	public class SecurityTokenParameterBuilder : ParameterizedSqlFilterBuilder<SecurityTokenColumn>
+	{
+		#region Constructors
+        /// <summary>
+		/// Creates a new <see cref="SecurityTokenParameterBuilder"/> instance.
+		/// </summary>
+		public SecurityTokenParameterBuilder() : base() { }
+	
+		/// <summary>
+		/// Creates a new <see cref="SecurityTokenParameterBuilder"/> instance.
+		/// <param name="ignoreCase">Indicates whether the built-up filter will be case insensitive.</param>
+		/// </summary>
+		public SecurityTokenParameterBuilder(bool ignoreCase) : base(ignoreCase) { }
+	
+		/// <summary>
+		/// Creates a new <see cref="SecurityTokenParameterBuilder"/> instance.
+		/// </summary>
+		/// <param name="ignoreCase">Indicates whether the built-up filter will be case insensitive.</param>
+		/// <param name="useAnd">
+		/// Indicates whether the built-up filter will be combined using the AND operator or the OR operator.
+		/// true for AND; false for OR.
+		/// </param>
+		public SecurityTokenParameterBuilder(bool ignoreCase, bool useAnd) : base(ignoreCase, useAnd) { }
+		#endregion
+    } // End Class
+    
+    #endregion		
+} // End Namespace

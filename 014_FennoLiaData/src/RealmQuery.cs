@@ -1,0 +1,37 @@
+using System;
+using FennoLia.Data.Bases;
+
+namespace FennoLia.Data
+{
+    using FennoLia.Entities;
+    
+    /// <summary>
+    /// This class is used to easily build up a filter clause
+    /// </summary>
+    [CLSCompliant(true)]
+    public class RealmQuery : RealmParameterBuilder
+    {
+        #region Constructors
+        /// <summary>
+		/// Creates a new <see cref="RealmQuery"/> instance.
+		/// </summary>
+		public RealmQuery() : base() { }
+	
+		/// <summary>
+		/// Creates a new <see cref="RealmQuery"/> instance.
+		/// <param name="ignoreCase">Indicates whether the built-up filter will be case insensitive.</param>
+		/// </summary>
+		public RealmQuery(bool ignoreCase) : base(ignoreCase) { }
+	
+		/// <summary>
+		/// Creates a new <see cref="RealmQuery"/> instance.
+		/// </summary>
+		/// <param name="ignoreCase">Indicates whether the built-up filter will be case insensitive.</param>
+		/// <param name="useAnd">
+		/// Indicates whether the built-up filter will be combined using the AND operator or the OR operator.
+		/// true for AND; false for OR.
+		/// </param>
+		public RealmQuery(bool ignoreCase, bool useAnd) : base(ignoreCase, useAnd) { }
+		#endregion
+    } // End_Class
+} // End_Namespace

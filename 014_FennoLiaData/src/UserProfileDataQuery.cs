@@ -1,0 +1,41 @@
+using System;
+using FennoLia.Data.Bases;
+
+namespace FennoLia.Data
+{
+
+    /// <summary>
+    /// This class is used to easily build up a filter clause
+    /// </summary>
+    [CLSCompliant(true)]
+    public class UserProfileDataQuery : UserProfileDataParameterBuilder
+    {
+        #region Constructors
+        /// <summary>
+        /// Creates a new <see cref="UserProfileDataQuery"/> instance.
+        /// </summary>
+        public UserProfileDataQuery() : base() { }
+    
+        /// <summary>
+        /// Creates a new <see cref="UserProfileDataQuery"/> instance.
+        /// <param name="ignoreCase">
+        /// Indicates whether the built-up filter will be case insensitive.
+        /// </param>
+        /// </summary>
+        public UserProfileDataQuery(bool ignoreCase) : base(ignoreCase) { }
+
+        /// <summary>
+        /// Creates a new <see cref="UserProfileDataQuery"/> instance.
+        /// </summary>
+        /// <param name="ignoreCase">
+        /// Indicates whether the built-up filter will be case insensitive.
+        /// </param>
+        /// <param name="useAnd">
+        /// Indicates whether the built-up filter will be combined using the
+        /// AND operator or the OR operator.
+        /// true for AND; false for OR.
+        /// </param>
+        public UserProfileDataQuery(bool ignoreCase, bool useAnd) : base(ignoreCase, useAnd) { }
+        #endregion
+    } // End_Class
+} // End_Namespace
