@@ -3,8 +3,7 @@ using System.Runtime.Serialization;
 namespace SecurityAgent
 {
     /// <summary>
-    /// Under [DataContract], only members marked [DataMember] are serialized, and none of the
-    /// properties below carry that attribute.
+    /// Under [DataContract], only members marked [DataMember] are serialized.
     /// </summary>
     [DataContract]
     public class UnauthorizedAccessFault
@@ -21,48 +20,56 @@ namespace SecurityAgent
         private string _Field;
         private string _Message;
 
+        [DataMember]
         public string Application
         {
             get { return this._Application; }
             set { this._Application = value; }
         }
 
+        [DataMember]
         public string Realm
         {
             get { return this._Realm; }
             set { this._Realm = value; }
         }
 
+        [DataMember]
         public string UserToken
         {
             get { return this._UserToken; }
             set { this._UserToken = value; }
         }
 
+        [DataMember]
         public string UserName
         {
             get { return this._UserName; }
             set { this._UserName = value; }
         }
 
+        [DataMember]
         public string Operation
         {
             get { return this._Operation; }
             set { this._Operation = value; }
         }
 
+        [DataMember]
         public string Object
         {
             get { return this._Object; }
             set { this._Object = value; }
         }
 
+        [DataMember]
         public string Field
         {
             get { return this._Field; }
             set { this._Field = value; }
         }
 
+        [DataMember]
         public string Message
         {
             get { return this._Message; }

@@ -309,7 +309,6 @@ namespace SecurityAgent
         /// <summary>
         /// Initializes a new instance of the <see cref="ProfileProviderService"/> class.
         /// </summary>
-        [SecurityExceptionHandler]
         public ProfileProviderService()
         {
         }

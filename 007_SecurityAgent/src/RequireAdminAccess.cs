@@ -1,6 +1,5 @@
 using System;
 using PostSharp.Aspects;
-using SecurityAgentServices;
 using System.ServiceModel;
 using System.Web.Security;
 using System.Security;

@@ -1,6 +1,5 @@
 using System;
 using PostSharp.Aspects;
-using SecurityAgentServices;
 using System.Data.SqlClient;
 using System.ServiceModel;
 

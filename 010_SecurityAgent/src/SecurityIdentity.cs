@@ -96,22 +96,4 @@ namespace SecurityAgent
 
     }
 
-    [CollectionDataContract()]
-    public class SecurityPrincipalCollection : List<SecurityPrincipal>
-    {
-    }
-
-    /// <summary>
-    /// Roles travel as plain name strings.
-    /// </summary>
-    [CollectionDataContract()]
-    public class RoleCollection : List<string>
-    {
-    }
-
-    [CollectionDataContract()]
-    public class ProfilePropertyValueCollection : List<ProfilePropertyValue>
-    {
-    }
-
 }

@@ -198,6 +198,7 @@ namespace SecurityAgent.Client.WinForm {
 			try {
 				ProfileServiceReference.ProfilePropertyValueCollection myWcfCollection = ProfileClient.GetPropertyValues(applicationKey,userToken, UserName, PropertyNames);
 
+				if (myWcfCollection == null) return null;
 				ProfilePropertyValueCollection myCollection = new ProfilePropertyValueCollection();
 
 				// Each value returned by the service is copied into a new local collection, so

@@ -58,7 +58,7 @@ namespace SecurityAgent.FieldSecurityServiceReference {
             return base.Channel.GetFieldAuthorization(applicationKey, userToken, objectName, fieldName);
         }
         
-        public SecurityAgent.FieldSecurityServiceReference.FieldClaim GetFieldClaim(string applicationKey, string userToken, string objectName, string fieldName) {
+        public FieldClaim GetFieldClaim(string applicationKey, string userToken, string objectName, string fieldName) {
             return base.Channel.GetFieldClaim(applicationKey, userToken, objectName, fieldName);
         }
         

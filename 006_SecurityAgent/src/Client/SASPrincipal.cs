@@ -109,9 +109,9 @@ namespace SecurityAgent.Client
         {
             if (Roles != null)
             {
-                // BinarySearch assumes Roles is sorted with the default string comparer. An
-                // unsorted cached array can report a held role as missing.
-                if (Array.BinarySearch(Roles, role) < 0)
+                // The cached roles keep the service's order, which is not sorted, so the array is
+                // searched in full.
+                if (Array.IndexOf(Roles, role) < 0)
                     return false;
 
                 return true;

@@ -43,17 +43,6 @@ namespace SecurityAgent.Client.WinForm.ObjectSecurityServiceReference {
         }
     }
 
-    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ObjectSecurityServiceReference.IObjectSecurityService")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public partial interface IObjectSecurityService {
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IObjectSecurityService/GetObjectAuthorization", ReplyAction="http://tempuri.org/IObjectSecurityService/GetObjectAuthorizationResponse")]
-        int GetObjectAuthorization(string applicationKey, string userToken, string objectName);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IObjectSecurityService/IsObjectAuthorized", ReplyAction="http://tempuri.org/IObjectSecurityService/IsObjectAuthorizedResponse")]
-        bool IsObjectAuthorized(string applicationKey, string userToken, string objectName, int operation);
-    }
-
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
