@@ -151,7 +151,7 @@ namespace EltaTra
             try
             {
                 // get object access level
-                accessLevels = ObjectSecurity.Client.ObjectSecurityAgent.CheckObjectAccess(aObject, aUserToken);
+                accessLevels = ObjectSecurityAgent.CheckObjectAccess(aObject, aUserToken);
             }
             catch (SecurityAgent.UnauthorizedAccessException ex)
             {

@@ -31,6 +31,10 @@ namespace PostSharp.Extensibility
 
 namespace PostSharp.Aspects.Dependencies
 {
+    /// <summary>Only here so that the namespace, which a using names, exists.</summary>
+    internal static class NamespaceMarker
+    {
+    }
 }
 
 namespace PostSharp.Aspects

@@ -151,4 +151,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.Sql
 
 namespace Microsoft.Practices.EnterpriseLibrary.Data.Configuration
 {
+    // A namespace reaches other assemblies only through a type; FennoLia.Data names this one in a using.
+    internal static class NamespaceMarker
+    {
+    }
 }
