@@ -16,7 +16,8 @@ namespace Security.Tests
     /// </summary>
     public class TestRealm
     {
-        public const string HostUrl = "http://127.0.0.1:8731/SecurityAgent/";
+        /// <summary>The host's address; SECURITY_HOST_URL points the tests at another host.</summary>
+        public static readonly string HostUrl = Environment.GetEnvironmentVariable("SECURITY_HOST_URL") ?? "http://127.0.0.1:8731/SecurityAgent/";
         public const string Password = "Passw0rd!";
 
         public Guid RealmId { get; private set; }
