@@ -27,10 +27,7 @@ namespace SecurityAgent
         [RequireAdminAccess, SecurityExceptionHandler]
         public int DeleteInactiveProfiles(string applicationKey, string operatorToken, DateTime userInactiveSinceDate)
         {
-            // Every listing, counting and deleting operation throws a typed
-            // FaultException<NotImplementedException>, so clients get a fault they can tell apart
-            // from a failure inside an operation.
-            throw new FaultException<NotImplementedException>(new NotImplementedException());
+            return DeleteProfiles(GetInactiveProfileData(applicationKey, userInactiveSinceDate));
         }
 
         /// <summary>
@@ -43,7 +40,8 @@ namespace SecurityAgent
         [RequireAdminAccess, SecurityExceptionHandler]
         public int DeleteProfilesByUsername(string applicationKey, string operatorToken, string[] usernames)
         {
-            throw new FaultException<NotImplementedException>(new NotImplementedException());
+            return DeleteProfiles(from username in usernames
+                                  select Repository.GetUserProfileData(new Guid(applicationKey), username));
         }
 
         /// <summary>
@@ -60,7 +58,9 @@ namespace SecurityAgent
         [RequireAdminAccess, SecurityExceptionHandler]
         public List<ProfileInfo> FindInactiveProfilesByUserName(string applicationKey, string operatorToken, string usernameToMatch, System.DateTime userInactiveSinceDate, int pageIndex, int pageSize, out int totalRecords)
         {
-            throw new FaultException<NotImplementedException>(new NotImplementedException());
+            return GetProfilePage(from p in GetInactiveProfileData(applicationKey, userInactiveSinceDate)
+                                  where p.UserName.StartsWith(usernameToMatch, StringComparison.OrdinalIgnoreCase)
+                                  select p, pageIndex, pageSize, out totalRecords);
         }
 
         /// <summary>
@@ -76,7 +76,9 @@ namespace SecurityAgent
         [RequireAdminOrSelfAccess, SecurityExceptionHandler]
         public List<ProfileInfo> FindProfilesByUserName(string applicationKey, string operatorToken, string usernameToMatch, int pageIndex, int pageSize, out int totalRecords)
         {
-            throw new FaultException<NotImplementedException>(new NotImplementedException());
+            return GetProfilePage(from p in Repository.GetApplicationProfileData(new Guid(applicationKey))
+                                  where p.UserName.StartsWith(usernameToMatch, StringComparison.OrdinalIgnoreCase)
+                                  select p, pageIndex, pageSize, out totalRecords);
         }
 
         /// <summary>
@@ -92,7 +94,7 @@ namespace SecurityAgent
         [RequireAdminAccess, SecurityExceptionHandler]
         public List<ProfileInfo> GetAllInactiveProfiles(string applicationKey, string operatorToken, DateTime userInactiveSinceDate, int pageIndex, int pageSize, out int totalRecords)
         {
-            throw new FaultException<NotImplementedException>(new NotImplementedException());
+            return GetProfilePage(GetInactiveProfileData(applicationKey, userInactiveSinceDate), pageIndex, pageSize, out totalRecords);
         }
 
         /// <summary>
@@ -107,7 +109,7 @@ namespace SecurityAgent
         [RequireAdminAccess, SecurityExceptionHandler]
         public List<ProfileInfo> GetAllProfiles(string applicationKey, string operatorToken, int pageIndex, int pageSize, out int totalRecords)
         {
-            throw new FaultException<NotImplementedException>(new NotImplementedException());
+            return GetProfilePage(Repository.GetApplicationProfileData(new Guid(applicationKey)), pageIndex, pageSize, out totalRecords);
         }
 
         /// <summary>
@@ -121,7 +123,7 @@ namespace SecurityAgent
         [RequireAdminAccess, SecurityExceptionHandler]
         public int GetNumberOfInactiveProfiles(string applicationKey, string operatorToken, DateTime userInactiveSinceDate)
         {
-            throw new FaultException<NotImplementedException>(new NotImplementedException());
+            return GetInactiveProfileData(applicationKey, userInactiveSinceDate).Count();
         }
 
         /// <summary>
@@ -299,11 +301,68 @@ namespace SecurityAgent
             }
             else
             {
+                userProfileData.LastUpdated = DateTime.Now;
                 Repository.UpdateProfileData(userProfileData);
             }
 
             // This method only ever returns true. Every failure path throws instead.
             return true;
+        }
+
+        /// <summary>
+        /// The profiles of the application whose LastUpdated is before the given date.
+        /// </summary>
+        private static IEnumerable<UserProfileData> GetInactiveProfileData(string applicationKey, DateTime userInactiveSinceDate)
+        {
+            return from p in Repository.GetApplicationProfileData(new Guid(applicationKey))
+                   where p.LastUpdated < userInactiveSinceDate
+                   select p;
+        }
+
+        /// <summary>
+        /// Deletes the stored profiles given (null entries are skipped) and returns how many went.
+        /// </summary>
+        private static int DeleteProfiles(IEnumerable<UserProfileData> profiles)
+        {
+            var deleted = 0;
+            foreach (var userProfileData in profiles)
+            {
+                if (userProfileData != null && Repository.DeleteProfileData(userProfileData))
+                {
+                    deleted++;
+                }
+            }
+
+            return deleted;
+        }
+
+        /// <summary>
+        /// One page (pageIndex 1 based) of the profiles ordered by user name, with each profile's
+        /// properties read from its stored XML; totalRecords counts all of them.
+        /// </summary>
+        private static List<ProfileInfo> GetProfilePage(IEnumerable<UserProfileData> profiles, int pageIndex, int pageSize, out int totalRecords)
+        {
+            var all = profiles.OrderBy(p => p.UserName).ToList();
+            totalRecords = all.Count;
+
+            return (from p in all.Skip((pageIndex - 1) * pageSize).Take(pageSize)
+                    select new ProfileInfo
+                    {
+                        UserName = p.UserName,
+                        ApplicationKey = p.ApplicationKey.ToString(),
+                        Properties = string.IsNullOrEmpty(p.ProfileData) ? null : ReadProperties(p.ProfileData)
+                    }).ToList();
+        }
+
+        /// <summary>
+        /// Every element under the stored document's root, as a property.
+        /// </summary>
+        private static ProfilePropertyValueCollection ReadProperties(string profileData)
+        {
+            var properties = new ProfilePropertyValueCollection();
+            properties.AddRange(from en in XDocument.Parse(profileData).Root.Elements()
+                                select new ProfilePropertyValue { PropertyName = en.Name.LocalName, PropertyValue = en.Value });
+            return properties;
         }
 
         /// <summary>

@@ -598,5 +598,25 @@ namespace FennoLia
 		{
 			DataRepository.UserProfileDataProvider.Insert(prof);
 		}
+
+		/// <summary>
+		/// The GetApplicationProfileData.
+		/// </summary>
+		/// <param name="applicationKey">The applicationKey <see cref="Guid"/>.</param>
+		/// <returns>The <see cref="UserProfileData[]"/>.</returns>
+		public static UserProfileData[] GetApplicationProfileData(Guid applicationKey)
+		{
+			return DataRepository.UserProfileDataProvider.GetByApplicationKey(applicationKey).ToArray();
+		}
+
+		/// <summary>
+		/// The DeleteProfileData.
+		/// </summary>
+		/// <param name="prof">The prof <see cref="UserProfileData"/>.</param>
+		/// <returns>The <see cref="bool"/>.</returns>
+		public static bool DeleteProfileData(UserProfileData prof)
+		{
+			return DataRepository.UserProfileDataProvider.Delete(prof.ProfileDataId);
+		}
 	}
 }
