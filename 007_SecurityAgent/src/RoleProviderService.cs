@@ -421,9 +421,9 @@ namespace SecurityAgent
                 realUsername = token.UserName;
             }
 
-            // The application role is expanded to its physical names. A null result here would
-            // fail in the loop below.
-            string[] physicalRolenames = Repository.GetRealmRoleName(new Guid(applicationKey), roleName);
+            // The application role is expanded to its physical names; a role that maps to none
+            // yields an empty list.
+            string[] physicalRolenames = Repository.GetRealmRoleName(new Guid(applicationKey), roleName) ?? new string[0];
             var p = GetProvider(applicationKey);
 
             // Membership in any one mapped physical role is enough. The loop stops at the first

@@ -276,6 +276,7 @@ namespace SecurityAgent
         /// </summary>
         [OperationContract]
         [FaultContract(typeof(SecurityFault))]
+        [FaultContract(typeof(UnauthorizedAccessFault))]
         Boolean ExpireToken(String applicationKey, Object userToken);
         #endregion
     }

@@ -26,13 +26,11 @@ namespace SecurityAgent
             
             var arg1 = "";
             var arg2 = "";
-            // A null argument here, or at position zero below, throws a NullReferenceException
-            // inside the handler.
-            if (args.Arguments.Count > 1) arg1 = args.Arguments[1].ToString();
-            if (args.Arguments.Count > 2) arg2 = args.Arguments[2].ToString();
+            if (args.Arguments.Count > 1) arg1 = Convert.ToString(args.Arguments[1]);
+            if (args.Arguments.Count > 2) arg2 = Convert.ToString(args.Arguments[2]);
                 var fault = new SecurityFault
                 {
-                    Application = args.Arguments[0].ToString(),
+                    Application = Convert.ToString(args.Arguments[0]),
                     Message = args.Exception.Message,
                     Argument1 = arg1,
                     Argument2 = arg2
