@@ -246,7 +246,15 @@ namespace SecurityAgent.Client
             if (m_ThreadPolicySet == false)
             {
                 AppDomain appDomain = AppDomain.CurrentDomain;
-                appDomain.SetThreadPrincipal(principal);
+                try
+                {
+                    appDomain.SetThreadPrincipal(principal);
+                }
+                catch (System.Security.Policy.PolicyException)
+                {
+                    // Mono keeps the default principal per thread and refuses it once the thread
+                    // has a principal, as it has here since the constructor; the thread keeps this one.
+                }
                 m_ThreadPolicySet = true;
             }
         }
