@@ -6,14 +6,24 @@ using SecurityAgent.Client.WinForm;
 using SecurityAgent.ObjectSecurity.Client;
 
 // Signs a user on to an application through SASUserManager, attaches a SASPrincipal with the
-// user's SASIdentity (roles and claims cached) and asks ObjectSecurityAgent about an object.
+// user's SASIdentity (roles and claims cached) and asks ObjectSecurityAgent about an object; or,
+// with "register" first, creates the user through the membership client.
 public static class Program
 {
     public static int Main(string[] args)
     {
+        if (args.Length == 5 && args[0] == "register")
+        {
+            MembershipCreateStatus status;
+            new SecurityAgent.MembershipProviderServiceReference.MembershipProviderServiceClient()
+                .CreateUser(out status, args[1], args[2], args[3], args[4], null, null, true, null);
+            Console.WriteLine(status);
+            return status == MembershipCreateStatus.Success ? 0 : 1;
+        }
         if (args.Length < 3)
         {
             Console.Error.WriteLine("usage: ClientExample <applicationKey> <user> <password> [object]");
+            Console.Error.WriteLine("       ClientExample register <applicationKey> <user> <password> <email>");
             return 2;
         }
         string key = args[0], user = args[1];
