@@ -155,7 +155,7 @@ namespace SecurityAgent
                 {
                     Application = applicationKey,
                     Object = "Roles",
-                    Operation = "DeleteRole"
+                    Operation = "FindUsersInRole"
                 });
             }
             // One application role name can map to several physical role names, so the lookup
@@ -189,7 +189,7 @@ namespace SecurityAgent
                 {
                     Application = applicationKey,
                     Object = "Roles",
-                    Operation = "DeleteRole"
+                    Operation = "GetAllRoles"
                 });
             }
 

@@ -87,6 +87,16 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void RoleListingsNeedAnAdminTokenAndNameTheRefusedOperation()
+        {
+            string key = realm.AdminApplication.ToString();
+            string token = MemberToken(key);
+            Assert.Equal("GetAllRoles", Assert.Throws<FaultException<UnauthorizedAccessFault>>(() => Roles.GetAllRoles(key, token)).Detail.Operation);
+            Assert.Equal("GetUsersInRole", Assert.Throws<FaultException<UnauthorizedAccessFault>>(() => Roles.GetUsersInRole(key, token, group)).Detail.Operation);
+            Assert.Equal("FindUsersInRole", Assert.Throws<FaultException<UnauthorizedAccessFault>>(() => Roles.FindUsersInRole(key, token, group, member)).Detail.Operation);
+        }
+
+        [Fact]
         public void DeleteRoleOfAPopulatedRoleOnlyWithoutThrowOnPopulatedRole()
         {
             string key = realm.AdminApplication.ToString();
