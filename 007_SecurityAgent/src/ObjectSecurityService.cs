@@ -192,15 +192,18 @@ namespace SecurityAgent
                     }
                     else
                     {
+                        //The claim carries what the authorization grants an undefined object
+                        perms = GetObjectAuthorization(applicationKey, userToken, objectName);
+
                         ObjectClaim oc = new ObjectClaim();
                         oc.ObjectName = objectName;
                         oc.ObjectCategory =null;
                         oc.FieldLevelSecurityEnabled =null;
                         oc.ObjectAccess = new AccessLevel();
-                        oc.ObjectAccess.AllowRead = true;
-                        oc.ObjectAccess.AllowCreate = true;
-                        oc.ObjectAccess.AllowDelete = true;
-                        oc.ObjectAccess.AllowUpdate = true;
+                        oc.ObjectAccess.AllowRead = ((perms & 1) > 0);
+                        oc.ObjectAccess.AllowCreate = ((perms & 2) > 0);
+                        oc.ObjectAccess.AllowDelete = ((perms & 8) > 0);
+                        oc.ObjectAccess.AllowUpdate = ((perms & 4) > 0);
 
                         return oc;
                     }
@@ -250,6 +253,10 @@ namespace SecurityAgent
 
                     return oc;
                 }
+            }
+            catch (FaultException<UnauthorizedAccessFault>)
+            {
+                throw;
             }
             catch (Exception eX)
             {
@@ -373,7 +380,7 @@ namespace SecurityAgent
             }
             else
             {
-                userName = "O_" + objectName;
+                userName = "O_" + objectName.Trim();
             }
             //check that user has access to update object profile data (4 = Update)
             if (!IsObjectAuthorized(applicationKey, userToken, objectName, 4))

@@ -32,8 +32,12 @@ namespace SecurityAgent
             }
 
             // new Guid throws FormatException if applicationKey is null or not a GUID, before any
-            // authorization decision is made.
+            // authorization decision is made. An unknown application has no admins.
             ApplicationDefination a = Repository.GetApplicationDefinition(new System.Guid(applicationKey));
+            if (a == null)
+            {
+                return false;
+            }
 
             Realm r = Repository.GetRealm(a.Realm);
 

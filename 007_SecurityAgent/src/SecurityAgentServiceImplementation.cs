@@ -31,6 +31,7 @@ namespace SecurityAgent
 
         [OperationContract()]
         [FaultContract(typeof(SecurityFault))]
+        [FaultContract(typeof(UnauthorizedAccessFault))]
         ObjectClaim GetObjectClaim(String applicationKey, String userToken, String objectName, Boolean requireFieldLevel);
 
         [OperationContract()]

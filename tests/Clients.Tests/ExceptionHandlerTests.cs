@@ -44,9 +44,9 @@ namespace Security.Tests
                 Assert.Throws<GeneralSecurityException>(() => AllObjects(Guid.NewGuid().ToString(), shop.Token));
                 Assert.Contains("Critical 3000: Secruity Agent Service Fault", log.ToString());
 
-                // any other fault goes on as it came, unlogged
+                // any other fault (here for a token that is no Guid) goes on as it came, unlogged
                 string logged = log.ToString();
-                Assert.ThrowsAny<FaultException>(() => ObjectClaim(shop.Key, shop.Token, "Missing"));
+                Assert.ThrowsAny<FaultException>(() => ObjectClaim(shop.Key, "no token", "Order"));
                 Assert.Equal(logged, log.ToString());
             });
         }

@@ -44,8 +44,8 @@ namespace Security.Tests
             Remote.Run(new Shop(), shop =>
             {
                 shop.Attach(shop.User, shop.Token);
-                // an object without a record, under strict security: a fault the contract does not declare
-                Assert.Throws<Exception>(() => ObjectSecurityAgent.CheckObjectAccess("Missing"));
+                // an object without a record, under strict security: the service's UnauthorizedAccessFault
+                Assert.Throws<SecurityAgent.UnauthorizedAccessException>(() => ObjectSecurityAgent.CheckObjectAccess("Missing"));
                 // an application key the service does not know: its SecurityFault
                 ObjectSecurityAgent.ApplicationKey = Guid.NewGuid().ToString();
                 Assert.Throws<GeneralSecurityException>(() => ObjectSecurityAgent.GetClaims());
@@ -79,8 +79,8 @@ namespace Security.Tests
                 Assert.Throws<SecurityAgent.UnauthorizedAccessException>(() => ObjectSecurityServiceProvider.GetObjectSettings("Order"));
                 Assert.Throws<SecurityAgent.UnauthorizedAccessException>(() => ObjectSecurityServiceProvider.GetFieldSettingValue("Order", "Total", "Width"));
                 Assert.Throws<SecurityAgent.UnauthorizedAccessException>(() => ObjectSecurityServiceProvider.GetFieldSettings("Order", "Total"));
-                // an object without a record, under strict security: a fault the contract does not declare
-                Assert.Throws<Exception>(() => ObjectSecurityServiceProvider.CheckObjectAccess("Missing"));
+                // an object without a record, under strict security: the service's UnauthorizedAccessFault
+                Assert.Throws<SecurityAgent.UnauthorizedAccessException>(() => ObjectSecurityServiceProvider.CheckObjectAccess("Missing"));
                 // an application key the service does not know: its SecurityFault
                 ObjectSecurityServiceProvider.ApplicationKey = Guid.NewGuid().ToString();
                 Assert.Throws<GeneralSecurityException>(() => ObjectSecurityServiceProvider.GetClaims());

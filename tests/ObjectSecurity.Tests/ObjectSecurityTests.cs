@@ -28,6 +28,7 @@ namespace Security.Tests
             string token = Token(realm, app, role);
             Assert.Equal(15, Rows.Objects.GetObjectAuthorization(app.ToString(), token, "Order"));
             Assert.Equal(15, Rows.Objects.GetObjectAuthorization(app.ToString(), token, "Unknown"));
+            Assert.True(Rows.Objects.GetObjectClaim(app.ToString(), token, "Unknown", false).ObjectAccess.AllowDelete);
             Assert.True(Rows.Objects.IsObjectAuthorized(app.ToString(), token, "Order", 8));
         }
 
@@ -93,14 +94,14 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ClaimOnUndefinedObjectIsAllRightsUnlessStrict()
+        public void ClaimOnUndefinedObjectIsReadOnlyUnlessStrict()
         {
             TestRealm realm = new TestRealm();
             Guid open = realm.AddApplication(objectSecurity: 1), strict = realm.AddApplication(objectSecurity: 2);
             string token = Token(realm, open);
 
             ObjectClaim claim = Rows.Objects.GetObjectClaim(open.ToString(), token, "Unknown", true);
-            Assert.Equal(new object[] { "Unknown", null, true, true, true, true }, new object[] { claim.ObjectName, claim.ObjectCategory, claim.ObjectAccess.AllowRead, claim.ObjectAccess.AllowCreate, claim.ObjectAccess.AllowUpdate, claim.ObjectAccess.AllowDelete });
+            Assert.Equal(new object[] { "Unknown", null, true, false, false, false }, new object[] { claim.ObjectName, claim.ObjectCategory, claim.ObjectAccess.AllowRead, claim.ObjectAccess.AllowCreate, claim.ObjectAccess.AllowUpdate, claim.ObjectAccess.AllowDelete });
             Assert.Equal("No authorization record found", Assert.ThrowsAny<FaultException>(() => Rows.Objects.GetObjectClaim(strict.ToString(), token, "Unknown", false)).Message);
         }
 

@@ -21,6 +21,7 @@ namespace SecurityAgent.ObjectSecurityServiceReference {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IObjectSecurityService/GetObjectClaim", ReplyAction="http://tempuri.org/IObjectSecurityService/GetObjectClaimResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(SecurityAgent.SecurityFault), Action="http://tempuri.org/IObjectSecurityService/GetObjectClaimSecurityFaultFault", Name="SecurityFault", Namespace="http://schemas.datacontract.org/2004/07/SecurityAgent")]
+        [System.ServiceModel.FaultContractAttribute(typeof(SecurityAgent.UnauthorizedAccessFault), Action="http://tempuri.org/IObjectSecurityService/GetObjectClaimUnauthorizedAccessFaultFault", Name="UnauthorizedAccessFault", Namespace="http://schemas.datacontract.org/2004/07/SecurityAgent")]
         ObjectClaim GetObjectClaim(string applicationKey, string userToken, string objectName, bool requireFieldLevel);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IObjectSecurityService/IsObjectAuthorized", ReplyAction="http://tempuri.org/IObjectSecurityService/IsObjectAuthorizedResponse")]
