@@ -11,7 +11,8 @@ namespace SecurityAgent.ObjectSecurity.Client
 
     /// <summary>
     /// Static front end over the object and field security services that maps service faults to
-    /// local exceptions; all state is shared across threads and callers.
+    /// local exceptions; the clients and the application key are shared across threads and
+    /// callers, the user token is the calling thread's.
     /// </summary>
     public class ObjectSecurityAgent
     {
@@ -37,22 +38,27 @@ namespace SecurityAgent.ObjectSecurity.Client
         {
             get
             {
-                // Built once and reused for the process lifetime; the check is not locked, so two
-                // threads starting at once may each create a client.
-                if (_serviceObjectClient == null)
+                // Built once under a lock and reused for the process lifetime; a client whose
+                // channel has faulted is aborted and built again.
+                lock (_clientLock)
                 {
-                    // An empty endpoint name falls back to the client's default configuration; a
-                    // non-empty one must match a configured endpoint name.
-                    if (string.IsNullOrEmpty(_config.ObjectServiceEndPoint))
+                    if (_serviceObjectClient == null || _serviceObjectClient.State == CommunicationState.Faulted)
                     {
-                        _serviceObjectClient = new ObjectSecurityServiceClient();
+                        if (_serviceObjectClient != null)
+                            _serviceObjectClient.Abort();
+                        // An empty endpoint name falls back to the client's default configuration; a
+                        // non-empty one must match a configured endpoint name.
+                        if (string.IsNullOrEmpty(_config.ObjectServiceEndPoint))
+                        {
+                            _serviceObjectClient = new ObjectSecurityServiceClient();
+                        }
+                        else
+                        {
+                            _serviceObjectClient = new ObjectSecurityServiceClient(_config.ObjectServiceEndPoint);
+                        }
                     }
-                    else
-                    {
-                        _serviceObjectClient = new ObjectSecurityServiceClient(_config.ObjectServiceEndPoint);
-                    }
+                    return _serviceObjectClient;
                 }
-                return _serviceObjectClient;
             }
         }
 
@@ -60,47 +66,48 @@ namespace SecurityAgent.ObjectSecurity.Client
         {
             get
             {
-                // Same lazy, unlocked creation as the object client, but against the field
-                // endpoint setting.
-                if (_serviceFieldClient == null)
+                // Same locked creation as the object client, but against the field endpoint
+                // setting.
+                lock (_clientLock)
                 {
-                    if (string.IsNullOrEmpty(_config.FieldServiceEndPoint))
+                    if (_serviceFieldClient == null || _serviceFieldClient.State == CommunicationState.Faulted)
                     {
-                        _serviceFieldClient = new FieldSecurityServiceClient();
+                        if (_serviceFieldClient != null)
+                            _serviceFieldClient.Abort();
+                        if (string.IsNullOrEmpty(_config.FieldServiceEndPoint))
+                        {
+                            _serviceFieldClient = new FieldSecurityServiceClient();
+                        }
+                        else
+                        {
+                            _serviceFieldClient = new FieldSecurityServiceClient(_config.FieldServiceEndPoint);
+                        }
                     }
-                    else
-                    {
-                        _serviceFieldClient = new FieldSecurityServiceClient(_config.FieldServiceEndPoint);
-                    }
+                    return _serviceFieldClient;
                 }
-                return _serviceFieldClient;
             }
         }
 
         private static ObjectSecurityServiceClient _serviceObjectClient;
         private static FieldSecurityServiceClient _serviceFieldClient;
-        private static SASIdentity _sasIdentity;
+        private static readonly object _clientLock = new object();
 
         public static string CurrentUserToken
         {
             get
             {
-                // Cached from the first caller's thread principal and then reused for every thread
-                // and later caller, so the token stays that of the first user.
-                if (_sasIdentity == null)
-                {
-                    // The cast throws when the principal's identity is not a SASIdentity.
-                    _sasIdentity = (SASIdentity) Thread.CurrentPrincipal.Identity;
-                }
+                // Read from the calling thread's principal on every call, so each caller sends
+                // its own token. The cast throws when the principal's identity is not a SASIdentity.
+                SASIdentity sasIdentity = (SASIdentity) Thread.CurrentPrincipal.Identity;
 
                 // Reached only when the principal's identity itself is null; the empty token is
                 // then passed on to the service unchanged.
-                if (_sasIdentity == null)
+                if (sasIdentity == null)
                 {
                     return string.Empty;
                 }
 
-                return _sasIdentity.UserToken;
+                return sasIdentity.UserToken;
             }
         }
 

@@ -23,7 +23,7 @@ namespace SecurityAgent
         private static FieldSecurityServiceClient _serviceFieldClient;
 
 
-        private static SASIdentity _sasIdentity;
+        private static readonly object _clientLock = new object();
 
         private static ObjectSecurityProviderConfigurationSection _config
         {
@@ -41,22 +41,28 @@ namespace SecurityAgent
         {
             get
             {
-                // The proxy is created once and shared by all callers for the life of the process.
-                if (_serviceObjectClient == null)
+                // The proxy is created once under a lock and shared by all callers for the life
+                // of the process; a proxy whose channel has faulted is aborted and created again.
+                lock (_clientLock)
                 {
-                    // With no endpoint name configured, the parameterless proxy constructor is
-                    // used and WCF picks the client endpoint from configuration by contract.
-                    if (String.IsNullOrEmpty(_config.ObjectServiceEndPoint))
+                    if (_serviceObjectClient == null || _serviceObjectClient.State == CommunicationState.Faulted)
                     {
-                        _serviceObjectClient = new ObjectSecurityServiceClient();
+                        if (_serviceObjectClient != null)
+                            _serviceObjectClient.Abort();
+                        // With no endpoint name configured, the parameterless proxy constructor is
+                        // used and WCF picks the client endpoint from configuration by contract.
+                        if (String.IsNullOrEmpty(_config.ObjectServiceEndPoint))
+                        {
+                            _serviceObjectClient = new ObjectSecurityServiceClient();
+                        }
+                        else
+                        {
+                            _serviceObjectClient = new ObjectSecurityServiceClient(_config.ObjectServiceEndPoint);
+                        }
                     }
-                    else
-                    {
-                        _serviceObjectClient = new ObjectSecurityServiceClient(_config.ObjectServiceEndPoint);
-                    }
+
+                    return _serviceObjectClient; ;
                 }
-                
-                return _serviceObjectClient; ;
             }
         }
 
@@ -68,19 +74,24 @@ namespace SecurityAgent
         {
             get
             {
-                if (_serviceFieldClient == null)
+                lock (_clientLock)
                 {
-                    if (String.IsNullOrEmpty(_config.FieldServiceEndPoint))
+                    if (_serviceFieldClient == null || _serviceFieldClient.State == CommunicationState.Faulted)
                     {
-                        _serviceFieldClient = new FieldSecurityServiceClient();
+                        if (_serviceFieldClient != null)
+                            _serviceFieldClient.Abort();
+                        if (String.IsNullOrEmpty(_config.FieldServiceEndPoint))
+                        {
+                            _serviceFieldClient = new FieldSecurityServiceClient();
+                        }
+                        else
+                        {
+                            _serviceFieldClient = new FieldSecurityServiceClient(_config.FieldServiceEndPoint);
+                        }
                     }
-                    else
-                    {
-                        _serviceFieldClient = new FieldSecurityServiceClient(_config.FieldServiceEndPoint);
-                    }
+
+                    return _serviceFieldClient; ;
                 }
-                
-                return _serviceFieldClient; ;
             }
         }
 
@@ -89,23 +100,19 @@ namespace SecurityAgent
         {
             get
             {
-                if (_sasIdentity == null)
-                {
-                    // The direct cast throws InvalidCastException when the current principal's
-                    // identity is not a SASIdentity. The result is cached in a static field, so
-                    // the identity read on the first call is reused for every later call on any
-                    // thread.
-                    _sasIdentity = (SASIdentity)Thread.CurrentPrincipal.Identity;
-                }
+                // The direct cast throws InvalidCastException when the current principal's
+                // identity is not a SASIdentity. It is read on every call, so each caller sends
+                // the token of its own thread.
+                SASIdentity sasIdentity = (SASIdentity)Thread.CurrentPrincipal.Identity;
                 
                 // This is reached only when Thread.CurrentPrincipal.Identity itself is null.
                 // Callers then send an empty user token.
-                if (_sasIdentity == null)
+                if (sasIdentity == null)
                 {
                     return String.Empty;
                 }
 
-                return _sasIdentity.UserToken;
+                return sasIdentity.UserToken;
             }
         }
 

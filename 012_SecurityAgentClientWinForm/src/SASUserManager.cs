@@ -25,11 +25,13 @@ namespace SecurityAgent.Client.WinForm {
 
 		/// <summary>
 		/// The lazy getter is not guarded by a lock, so two threads reaching it at once can each
-		/// build a client.
+		/// build a client. A client whose channel has faulted is aborted and built again.
 		/// </summary>
 		private MembershipProviderServiceClient MembershipClient {
 			get {
-				if (m_membershipClient == null) {
+				if (m_membershipClient == null || m_membershipClient.State == CommunicationState.Faulted) {
+					if (m_membershipClient != null)
+						m_membershipClient.Abort();
 					m_membershipClient = new MembershipProviderServiceClient();
 				}
 				return m_membershipClient;
@@ -38,7 +40,9 @@ namespace SecurityAgent.Client.WinForm {
 
 		private RoleProviderServiceClient RoleClient {
 			get {
-				if (m_roleClient == null) {
+				if (m_roleClient == null || m_roleClient.State == CommunicationState.Faulted) {
+					if (m_roleClient != null)
+						m_roleClient.Abort();
 					m_roleClient = new RoleProviderServiceClient();
 				}
 				return m_roleClient;
@@ -47,7 +51,9 @@ namespace SecurityAgent.Client.WinForm {
 
 		private ProfileProviderServiceClient ProfileClient {
 			get {
-				if (m_profileClient == null) {
+				if (m_profileClient == null || m_profileClient.State == CommunicationState.Faulted) {
+					if (m_profileClient != null)
+						m_profileClient.Abort();
 					m_profileClient = new ProfileProviderServiceClient();
 				}
 				return m_profileClient;
@@ -57,7 +63,9 @@ namespace SecurityAgent.Client.WinForm {
 
 		private FieldSecurityServiceReference.FieldSecurityServiceClient FieldSecurityClient {
 			get {
-				if (m_fieldSecurityClient == null) {
+				if (m_fieldSecurityClient == null || m_fieldSecurityClient.State == CommunicationState.Faulted) {
+					if (m_fieldSecurityClient != null)
+						m_fieldSecurityClient.Abort();
 					m_fieldSecurityClient = new FieldSecurityServiceReference.FieldSecurityServiceClient();
 				}
 				return m_fieldSecurityClient;
@@ -66,7 +74,9 @@ namespace SecurityAgent.Client.WinForm {
 
 		private ObjectSecurityServiceReference.ObjectSecurityServiceClient ObjectSecurityClient {
 			get {
-				if (m_objectSecurityClient == null) {
+				if (m_objectSecurityClient == null || m_objectSecurityClient.State == CommunicationState.Faulted) {
+					if (m_objectSecurityClient != null)
+						m_objectSecurityClient.Abort();
 					m_objectSecurityClient = new ObjectSecurityServiceReference.ObjectSecurityServiceClient();
 				}
 				return m_objectSecurityClient;

@@ -35,6 +35,10 @@ namespace Security.Tests
                 Assert.Throws<SecurityAgent.UnauthorizedAccessException>(() => ObjectSecurityAgent.GetObjectSettings("Order", shop.OutsiderToken));
                 Assert.Throws<SecurityAgent.UnauthorizedAccessException>(() => ObjectSecurityAgent.GetFieldSettingValue("Order", "Total", "Width", shop.OutsiderToken));
                 Assert.Throws<SecurityAgent.UnauthorizedAccessException>(() => ObjectSecurityAgent.GetFieldSettings("Order", "Total", shop.OutsiderToken));
+
+                // another user on the thread is asked about with that user's own token
+                shop.Attach(shop.Outsider, shop.OutsiderToken);
+                Assert.False(ObjectSecurityAgent.CheckObjectAccess("Order").AllowRead);
             });
         }
 
@@ -66,6 +70,10 @@ namespace Security.Tests
                 Assert.Contains("<Color>red</Color>", ObjectSecurityServiceProvider.GetObjectSettings("Order"));
                 Assert.Equal("10", ObjectSecurityServiceProvider.GetFieldSettingValue("Order", "Total", "Width"));
                 Assert.Contains("<Width>10</Width>", ObjectSecurityServiceProvider.GetFieldSettings("Order", "Total"));
+
+                // another user on the thread is asked about with that user's own token
+                shop.Attach(shop.Outsider, shop.OutsiderToken);
+                Assert.False(ObjectSecurityServiceProvider.CheckObjectAccess("Order").AllowRead);
             }, providerSection: true);
         }
 
