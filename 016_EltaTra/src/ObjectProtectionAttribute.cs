@@ -136,11 +136,11 @@ namespace EltaTra
                 aObject = (string.IsNullOrEmpty(ObjectPrefix)?"":ObjectPrefix) + args.Arguments[ObjectIDParameter].ToString().Trim();
             }
 
-            // An empty name skips the check entirely and lets the call run, e.g. an empty ID with
-            // no prefix.
+            // An empty name, e.g. an empty ID with no prefix, names no object, so the call is
+            // refused.
             if (string.IsNullOrEmpty(aObject))
             {
-                return;
+                throw new FaultException<UnauthorizedAccessFault>(new UnauthorizedAccessFault() { Application = args.Method.DeclaringType.Name, Object = aObject, Operation = ObjectOperation });
             }
 
             // Argument 0 is known to be a string from compile-time validation, but a null token
@@ -166,10 +166,11 @@ namespace EltaTra
             }
 
             // check for object exist && Operation Access Granted
-            if ( (accessLevels.AllowRead && (ObjectOperation == "READ" || string.IsNullOrEmpty(ObjectOperation))) ||
-                (accessLevels.AllowUpdate && ObjectOperation == "UPDATE") ||
-                (accessLevels.AllowDelete && ObjectOperation == "DELETE") || 
-                (accessLevels.AllowCreate && ObjectOperation == "CREATE"))
+            // The operation is compared without regard to case, so "Update" and "UPDATE" agree.
+            if ( (accessLevels.AllowRead && (string.Equals(ObjectOperation, "READ", StringComparison.OrdinalIgnoreCase) || string.IsNullOrEmpty(ObjectOperation))) ||
+                (accessLevels.AllowUpdate && string.Equals(ObjectOperation, "UPDATE", StringComparison.OrdinalIgnoreCase)) ||
+                (accessLevels.AllowDelete && string.Equals(ObjectOperation, "DELETE", StringComparison.OrdinalIgnoreCase)) || 
+                (accessLevels.AllowCreate && string.Equals(ObjectOperation, "CREATE", StringComparison.OrdinalIgnoreCase)))
             {
                 return;
             }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.ServiceModel;
 using EltaTra;
+using SecurityAgent;
 using Xunit;
 
 namespace Security.Tests
@@ -56,10 +57,10 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void EmptyObjectNameSkipsTheCheck()
+        public void EmptyObjectNameIsRefused()
         {
             Guarded guarded = new Guarded();
-            Assert.Equal("ran", guarded.Unprefixed("token", " "));
+            Assert.Equal("", Assert.Throws<FaultException<UnauthorizedAccessFault>>(() => guarded.Unprefixed("token", " ")).Detail.Object);
             Assert.Throws<FaultException>(() => guarded.Unprefixed("token", "1"));
         }
     }
