@@ -262,9 +262,13 @@ namespace FennoLia
 			// new Guid() is Guid.Empty, and it is returned as is when Insert fails, so callers
 			// must treat an empty key as "no token issued".
 			Guid token = new Guid();
-			// new Guid(string) throws FormatException on a badly formed key, and app is used
-			// without a null check, so an unknown application key throws NullReferenceException.
+			// new Guid(string) throws FormatException on a badly formed key; an unknown application
+			// key issues no token.
 			ApplicationDefination app = GetApplicationDefinition(new Guid(application));
+			if (app == null)
+			{
+				return token;
+			}
 			// The lookup is by realm, source application and user name, so a user gets one
 			// reusable token per application and a second sign-on refreshes it rather than adding
 			// a row.
@@ -302,13 +306,13 @@ namespace FennoLia
 		public static ApplicationRoleMapping[] GetApplicationRoleMappings(Guid appKey)
 		{
 			ApplicationDefination app = GetApplicationDefinition(appKey);
-			// Mappings are cached on the application instance once loaded. An application with no
-			// mappings returns null from the provider and throws on ToArray below.
+			// Mappings are cached on the application instance once loaded. When the provider
+			// returns no list, null is returned, as the callers expect.
 			if (app.ApplicationRoleMappingCollection == null)
 			{
 				app.ApplicationRoleMappingCollection = DataRepository.ApplicationRoleMappingProvider.GetByApplicationKey(app.ApplicationKey);
 			}
-			return app.ApplicationRoleMappingCollection.ToArray();
+			return app.ApplicationRoleMappingCollection == null ? null : app.ApplicationRoleMappingCollection.ToArray();
 		}
 
 		/// <summary>

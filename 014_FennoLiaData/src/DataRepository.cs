@@ -206,9 +206,9 @@ namespace FennoLia.Data
         /// Creates a new instance of a <see cref="TransactionManager"/> class.
         /// </summary>
         /// <returns>A new instance of a <see cref="TransactionManager"/> class.</returns>
-		public TransactionManager CreateTransaction()
+		public static TransactionManager CreateTransaction()
 		{
-			return _provider.CreateTransaction();
+			return Provider.CreateTransaction();
 		}
 		#endregion
 		

@@ -251,10 +251,11 @@ namespace FennoLia.Data.SqlClient
 					continue;
 				}
 
-				// Any clause that names no known column throws, so even an empty or
-				// whitespace-only where clause throws ArgumentException here. A null where clause
+				// Any clause that names no known column throws; an empty or whitespace-only
+				// clause is skipped, so an empty where clause finds every row. A null where clause
 				// has already thrown NullReferenceException at the ';' check.
-				throw new ArgumentException("Unable to use this part of the where clause in this version of Find: " + clause);
+				if (clause.Trim().Length > 0)
+					throw new ArgumentException("Unable to use this part of the where clause in this version of Find: " + clause);
 			}
 			
 			IDataReader reader = null;
@@ -737,7 +738,15 @@ namespace FennoLia.Data.SqlClient
 			}
 
 			//	Copy the DataTable to the database using the BulkCopy object
-			bulkCopy.WriteToServer(table);
+			try
+			{
+				bulkCopy.WriteToServer(table);
+			}
+			finally
+			{
+				// Closing the bulk copy releases the connection it opened for itself.
+				bulkCopy.Close();
+			}
 			
 			//	Accept all changes
 			foreach (ApplicationDefination entity in entities)

@@ -178,7 +178,7 @@ namespace FennoLia.Data.SqlClient
 				{
 					database.SetParameterValue(commandWrapper, "@RealmGroupName", statement.Trim().Remove(0, ("realmgroupname").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
 				}				
-				else throw new System.ArgumentException("Unable to use this part of the where clause in this version of Find: " + statement);
+				else if (statement.Trim().Length > 0) throw new System.ArgumentException("Unable to use this part of the where clause in this version of Find: " + statement);
 			}
 			
 			IDataReader reader = null;

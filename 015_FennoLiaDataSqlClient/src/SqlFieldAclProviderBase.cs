@@ -234,7 +234,7 @@ namespace FennoLia.Data.SqlClient
 				{
 					database.SetParameterValue(commandWrapper, "@Added", statement.Trim().Remove(0, ("added").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
 				}				
-				else throw new System.ArgumentException("Unable to use this part of the where clause in this version of Find: " + statement);
+				else if (statement.Trim().Length > 0) throw new System.ArgumentException("Unable to use this part of the where clause in this version of Find: " + statement);
 			}
 			
 			IDataReader reader = null;
@@ -685,7 +685,15 @@ namespace FennoLia.Data.SqlClient
 			
 			// All added rows go in one write; if it throws, no entity has had AcceptChanges called
 			// and all stay Added.
-			bulkCopy.WriteToServer(dataTable);
+			try
+			{
+				bulkCopy.WriteToServer(dataTable);
+			}
+			finally
+			{
+				// Closing the bulk copy releases the connection it opened for itself.
+				bulkCopy.Close();
+			}
 			// Only after a successful write are the added entities marked unchanged.
 			foreach (FieldAcl entity in entities)
 			{

@@ -200,7 +200,8 @@ namespace FennoLia.Data.SqlClient
 					continue;
 				}
 				
-				throw new ArgumentException("Unable to use this part of the where clause in this version of Find: " + wherePart);
+				if (wherePart.Trim().Length > 0)
+					throw new ArgumentException("Unable to use this part of the where clause in this version of Find: " + wherePart);
 			}
 
 			IDataReader reader = null;
@@ -580,7 +581,15 @@ namespace FennoLia.Data.SqlClient
 				table.Rows.Add(row);
 			}
 
-			bulkcopy.WriteToServer(table);
+			try
+			{
+				bulkcopy.WriteToServer(table);
+			}
+			finally
+			{
+				// Closing the bulk copy releases the connection it opened for itself.
+				bulkcopy.Close();
+			}
 			
 			foreach (FieldDefinition entity in entities)
 			{

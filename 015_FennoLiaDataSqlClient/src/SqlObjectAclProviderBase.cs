@@ -244,11 +244,11 @@ namespace FennoLia.Data.SqlClient
                 {
 					database.SetParameterValue(dbCommand, "@Added", clause.Trim().Remove(0, 5).Trim().TrimStart(trimChars_equals).Trim().Trim(trimChars_apost));
                 }
-				else
+				else if (clause.Trim().Length > 0)
                 {
-					// Any clause that matches no known column, including an empty fragment or a
-					// "WHERE" prefix left in front of the first column, stops the search with this
-					// exception.
+					// Any clause that matches no known column, including a "WHERE" prefix left in
+					// front of the first column, stops the search with this exception; an empty
+					// fragment is skipped.
 					throw new ArgumentException("Unable to use this part of the where clause in this version of Find: " + clause);
 				}
             }//end foreach
@@ -788,7 +788,15 @@ namespace FennoLia.Data.SqlClient
 			}
 
 			// All rows are sent in one call; if it throws, no entity below is marked accepted.
-			bulkCopy.WriteToServer(dataTable);
+			try
+			{
+				bulkCopy.WriteToServer(dataTable);
+			}
+			finally
+			{
+				// Closing the bulk copy releases the connection it opened for itself.
+				bulkCopy.Close();
+			}
 
 // acceptchanges
 			foreach (ObjectAcl entity in entities)

@@ -248,7 +248,7 @@ namespace FennoLia.Data.SqlClient
 					// branches never overlap because the prefixes differ.
 					database.SetParameterValue(cmd, "@ObjectCategory", p.Trim().Remove(0,14).Trim().TrimStart(argChars).Trim().Trim(trimChars));
 				}
-				else
+				else if (p.Trim().Length > 0)
 					throw new System.ArgumentException("Unable to use this part of the where clause in this version of Find: " + p);
 			}
 			
@@ -793,7 +793,15 @@ namespace FennoLia.Data.SqlClient
 			
 			// All rows are sent in one call. If there are no Added entities, an empty table is
 			// written.
-			bulkCopy.WriteToServer(dataTable);
+			try
+			{
+				bulkCopy.WriteToServer(dataTable);
+			}
+			finally
+			{
+				// Closing the bulk copy releases the connection it opened for itself.
+				bulkCopy.Close();
+			}
 			
 			// accept changes
 			foreach (ObjectDefinition entity in entities) 

@@ -232,7 +232,7 @@ namespace FennoLia.Data.SqlClient
 				    // "adminapplication" is 16 letters, and the rest must parse as a GUID.
 				    _db.SetParameterValue(commandWrapper, "@AdminApplication", new System.Guid(wherePart.Trim().Remove(0, 16).Trim().TrimStart(charsToTrim).Trim().Trim('\'')));
 			    }
-			    else
+			    else if (wherePart.Trim().Length > 0)
 			    {
 				    // we only support parameters set above
 				    throw new ArgumentException("Unable to use this part of the where clause in this version of Find: "+wherePart);
@@ -680,7 +680,15 @@ namespace FennoLia.Data.SqlClient
 			
 			// All rows are sent in one batch. If it fails, nothing below runs and no entity is
 			// marked as saved.
-			bulkCopy.WriteToServer(schemaTable);
+			try
+			{
+				bulkCopy.WriteToServer(schemaTable);
+			}
+			finally
+			{
+				// Closing the bulk copy releases the connection it opened for itself.
+				bulkCopy.Close();
+			}
             
 			// Only the rows that were actually copied are marked as saved, using the same Added
 			// filter as above.

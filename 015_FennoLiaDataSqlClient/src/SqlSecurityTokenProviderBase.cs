@@ -211,11 +211,11 @@ namespace FennoLia.Data.SqlClient
 					database.SetParameterValue(commandWrapper, "@UserName", keyvalue.Trim().Remove(0, 8).Trim().TrimStart('=').Trim().Trim('\''));
 					
 				}								
-				else
+				else if (keyvalue.Trim().Length > 0)
 				{
 					// Any term that does not start with a known column name throws, including
 					// terms using operators such as > or LIKE. An empty whereClause splits into
-					// one empty term and throws here as well.
+					// one empty term, which is skipped, so every row is found.
 					throw new ArgumentException("Unable to use this part of the where clause in this version of Find: " + keyvalue);
 				}
 			}
@@ -731,7 +731,15 @@ namespace FennoLia.Data.SqlClient
 				tbl.Rows.Add(row);
 			}
 
-			bulkCopy.WriteToServer(tbl);
+			try
+			{
+				bulkCopy.WriteToServer(tbl);
+			}
+			finally
+			{
+				// Closing the bulk copy releases the connection it opened for itself.
+				bulkCopy.Close();
+			}
 			// AcceptChanges runs only after WriteToServer returns. If the copy throws, the
 			// entities stay Added and can be sent again.
 			foreach (SecurityToken entity in entities)

@@ -24,6 +24,9 @@ namespace Security.Tests
 			Assert.Equal(new[] { tag + "a" }, Names(DataRepository.RealmProvider.Find(null, "Realm = '" + tag + "a' AND TokenLife = 30", 0, int.MaxValue, out count)));
 			Assert.Empty(DataRepository.RealmProvider.Find(null, "Realm = '" + tag + "a' AND RealmId = '" + c.RealmId + "'", 0, int.MaxValue, out count));
 			Assert.Equal(new[] { tag + "a", tag + "c" }, Names(DataRepository.RealmProvider.Find(null, "Realm = '" + tag + "a' OR RealmId = '" + c.RealmId + "'", 0, int.MaxValue, out count)).OrderBy(n => n));
+			// an empty where clause finds every row
+			ObjectDefinition order = Rows.Object(Rows.Application(a.RealmId), tag, "none");
+			Assert.Contains(order.ObjectId, DataRepository.ObjectDefinitionProvider.Find(null, "", 0, int.MaxValue, out count).Select(o => o.ObjectId));
 		}
 
 		[Fact]

@@ -20,6 +20,8 @@ namespace Security.Tests
 
 			Assert.Equal(first, Repository.CreateToken(app.ToString(), user));
 			Assert.True(Repository.GetToken(first).TokenCreated > created);
+			// an application key that is not registered issues no token
+			Assert.Equal(Guid.Empty, Repository.CreateToken(Guid.NewGuid().ToString(), user));
 		}
 
 		[Fact]
