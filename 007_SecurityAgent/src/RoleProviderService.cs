@@ -60,8 +60,8 @@ namespace SecurityAgent
             // figure out which realm this application is using
             ApplicationDefination a = Repository.GetApplicationDefinition(new System.Guid(applicationKey));
 
-            // An unknown application yields null, and callers then dereference the result
-            // directly.
+            // An unknown application yields null; GetRolesForUser then returns no roles, and the
+            // other callers dereference the result directly.
             if (a == null)
             {
                 // no provider
@@ -298,7 +298,13 @@ namespace SecurityAgent
             RoleCollection QuickReturn = new RoleCollection();
 
             // get roles for this user from the provider and replace any realm roles with application roles as needed
-            string[] userRoles = GetProvider(applicationKey).GetRolesForUser(realUsername);
+            // An unknown application, or a realm whose provider is not configured, has no roles.
+            System.Web.Security.RoleProvider p = GetProvider(applicationKey);
+            if (p == null)
+            {
+                return QuickReturn;
+            }
+            string[] userRoles = p.GetRolesForUser(realUsername);
 
             var app = Repository.GetApplicationDefinition(new Guid(applicationKey));
 
