@@ -4,5 +4,5 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 db/mariadb.sh
-dotnet build 007_SecurityAgent/SecurityAgent.Server.csproj -nologo -v q
-exec mono 007_SecurityAgent/bin/Debug/net48/SecurityAgent.Server.exe
+dotnet build SecurityAgent.Server/SecurityAgent.Server.csproj -nologo -v q
+exec mono SecurityAgent.Server/bin/Debug/net48/SecurityAgent.Server.exe

@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 db/mariadb.sh
 dotnet build Security.slnx -nologo
 if ! (exec 3<> /dev/tcp/127.0.0.1/8731) 2> /dev/null; then
-  mono 007_SecurityAgent/bin/Debug/net48/SecurityAgent.Server.exe > .data/host.log 2>&1 &
+  mono SecurityAgent.Server/bin/Debug/net48/SecurityAgent.Server.exe > .data/host.log 2>&1 &
   host=$!
   trap 'kill $host' EXIT
   for _ in $(seq 60); do
