@@ -1,5 +1,5 @@
 -- The FennoLia tables. Guid columns are CHAR(36), booleans TINYINT(1); NULL only where the
--- readers in 014 test for DBNull (and UserProfileData.ProfileData).
+-- readers in FennoLia.Data test for DBNull (and UserProfileData.ProfileData).
 USE dbo;
 
 CREATE TABLE IF NOT EXISTS Realm (

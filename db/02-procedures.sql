@@ -1,4 +1,4 @@
--- The stored procedures that 015 (and the ApplicationRoleMapping / UserProfileData providers) call.
+-- The stored procedures that FennoLia.Data.SqlClient (and the ApplicationRoleMapping / UserProfileData providers) call.
 -- Inside a procedure an unqualified name that equals a parameter means the parameter, so every
 -- column below is qualified with the alias t. Callers of Insert, Update and Delete get the
 -- number of rows that the INSERT, UPDATE or DELETE affected.

@@ -7,7 +7,7 @@ using Xunit;
 namespace Security.Tests
 {
     /// <summary>
-    /// ObjectSecurityAgent (008) and ObjectSecurityServiceProvider (009), each in an AppDomain with
+    /// ObjectSecurityAgent and ObjectSecurityServiceProvider, each in an AppDomain with
     /// its own ObjectSecurityService section and the SASIdentity of a signed-in user on the thread.
     /// </summary>
     public class ObjectSecurityTests

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Security.Tests
 {
-    /// <summary>The Membership service's jobs (issue 5), through the running host.</summary>
+    /// <summary>The Membership service's jobs, through the running host.</summary>
     public class MembershipTests
     {
         private static IMembershipProviderService Membership { get { return TestRealm.Membership; } }

@@ -8,7 +8,7 @@ using Xunit;
 namespace Security.Tests
 {
     /// <summary>
-    /// The Role service's jobs (issue 6), through the running host. Each test has a realm in which
+    /// The Role service's jobs, through the running host. Each test has a realm in which
     /// Member belongs to the realm group Group, and AppRole is an application role that the
     /// applications made with mapping rows map to Group.
     /// </summary>
