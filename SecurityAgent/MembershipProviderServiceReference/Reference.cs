@@ -63,8 +63,6 @@ namespace SecurityAgent.MembershipProviderServiceReference {
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private bool isApproved1Field;
         
-        private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
-        
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
@@ -283,31 +281,10 @@ namespace SecurityAgent.MembershipProviderServiceReference {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler prevPropertyChangedHandler;
-                do {
-                    prevPropertyChangedHandler = propertyChangedHandler;
-                    System.ComponentModel.PropertyChangedEventHandler newPropertyChangedHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(prevPropertyChangedHandler, value)));
-                    propertyChangedHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, newPropertyChangedHandler, prevPropertyChangedHandler);
-                }
-                    while ((object.ReferenceEquals(propertyChangedHandler, prevPropertyChangedHandler) != true));
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler = this.PropertyChangedEvent;
-                System.ComponentModel.PropertyChangedEventHandler prevPropertyChangedHandler;
-                do {
-                    prevPropertyChangedHandler = propertyChangedHandler;
-                    System.ComponentModel.PropertyChangedEventHandler newPropertyChangedHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(prevPropertyChangedHandler, value)));
-                    propertyChangedHandler = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, newPropertyChangedHandler, prevPropertyChangedHandler);
-                }
-                    while ((object.ReferenceEquals(propertyChangedHandler, prevPropertyChangedHandler) != true));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
