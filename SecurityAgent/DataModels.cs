@@ -23,16 +23,16 @@ namespace SecurityAgent
             {
                 // The fault detail carries the values for the message and becomes the payload of
                 // the new exception.
-                UnauthorizedAccessFault UnauthorizedAccessFault = ((System.ServiceModel.FaultException<UnauthorizedAccessFault>)args.Exception).Detail;
+                UnauthorizedAccessFault unauthorizedAccessFault = ((System.ServiceModel.FaultException<UnauthorizedAccessFault>)args.Exception).Detail;
                 //prepare the message  
                 formattedMsg = "Unauthorized Access Attempted" + "\n " +
-                            UnauthorizedAccessFault.Message + "\n Application Key: " +
-                            (string.IsNullOrEmpty(UnauthorizedAccessFault.Application) ? string.Empty : UnauthorizedAccessFault.Application) + "\n User Token: " +
-                            (string.IsNullOrEmpty(UnauthorizedAccessFault.UserToken) ? string.Empty : "***") + "\n User Name: " +
-                            (string.IsNullOrEmpty(UnauthorizedAccessFault.UserName) ? string.Empty : UnauthorizedAccessFault.UserName) + "\n Object: " +
-                            (string.IsNullOrEmpty(UnauthorizedAccessFault.Object) ? string.Empty : UnauthorizedAccessFault.Object) + "\n Field: " +
-                            (string.IsNullOrEmpty(UnauthorizedAccessFault.Field) ? string.Empty : UnauthorizedAccessFault.Field) + "\n Operation: " +
-                            (string.IsNullOrEmpty(UnauthorizedAccessFault.Operation) ? string.Empty : UnauthorizedAccessFault.Operation);
+                            unauthorizedAccessFault.Message + "\n Application Key: " +
+                            (string.IsNullOrEmpty(unauthorizedAccessFault.Application) ? string.Empty : unauthorizedAccessFault.Application) + "\n User Token: " +
+                            (string.IsNullOrEmpty(unauthorizedAccessFault.UserToken) ? string.Empty : "***") + "\n User Name: " +
+                            (string.IsNullOrEmpty(unauthorizedAccessFault.UserName) ? string.Empty : unauthorizedAccessFault.UserName) + "\n Object: " +
+                            (string.IsNullOrEmpty(unauthorizedAccessFault.Object) ? string.Empty : unauthorizedAccessFault.Object) + "\n Field: " +
+                            (string.IsNullOrEmpty(unauthorizedAccessFault.Field) ? string.Empty : unauthorizedAccessFault.Field) + "\n Operation: " +
+                            (string.IsNullOrEmpty(unauthorizedAccessFault.Operation) ? string.Empty : unauthorizedAccessFault.Operation);
 
                 LogEntry myLogEntry = new LogEntry();
                 myLogEntry.Message = formattedMsg;
@@ -40,20 +40,20 @@ namespace SecurityAgent
 
                 // Throwing here replaces the original FaultException, so callers see a local
                 // exception type rather than a WCF fault.
-                throw new UnauthorizedAccessException(UnauthorizedAccessFault);
+                throw new UnauthorizedAccessException(unauthorizedAccessFault);
             }
 
             // Checked after the unauthorized case. A fault of that type has already thrown by this
             // point, so the two branches never both log.
             if (args.Exception is System.ServiceModel.FaultException<SecurityFault>)
             {
-                SecurityFault SecurityFault = ((System.ServiceModel.FaultException<SecurityFault>)args.Exception).Detail;
+                SecurityFault securityFault = ((System.ServiceModel.FaultException<SecurityFault>)args.Exception).Detail;
                 //prepare the message  
                 formattedMsg = "Secruity Agent Service Fault" + "\n " +
-                            SecurityFault.Message + "\n Application Key: " + 
-                            (string.IsNullOrEmpty(SecurityFault.Application) ? string.Empty : SecurityFault.Application) + "\n Argument 1: " + 
-                            (string.IsNullOrEmpty(SecurityFault.Argument1) ? string.Empty : SecurityFault.Argument1) + "\n Argument 2: " + 
-                            (string.IsNullOrEmpty(SecurityFault.Argument2) ? string.Empty : SecurityFault.Argument2);
+                            securityFault.Message + "\n Application Key: " + 
+                            (string.IsNullOrEmpty(securityFault.Application) ? string.Empty : securityFault.Application) + "\n Argument 1: " + 
+                            (string.IsNullOrEmpty(securityFault.Argument1) ? string.Empty : securityFault.Argument1) + "\n Argument 2: " + 
+                            (string.IsNullOrEmpty(securityFault.Argument2) ? string.Empty : securityFault.Argument2);
 
                 LogEntry myLogEntry = new LogEntry();
                 myLogEntry.Message = formattedMsg;
@@ -62,7 +62,7 @@ namespace SecurityAgent
                 myLogEntry.EventId = 3000;
                 myLogEntry.Severity = System.Diagnostics.TraceEventType.Critical;
                 Logger.Write(myLogEntry);
-                throw new GeneralSecurityException(SecurityFault);
+                throw new GeneralSecurityException(securityFault);
             }
             
             // Any exception that is not one of the two typed faults reaches this line and keeps

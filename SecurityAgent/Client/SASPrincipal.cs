@@ -14,7 +14,7 @@ namespace SecurityAgent.Client
         IIdentity _identity;
         #region Private Storage
         private IPrincipal m_OldPrincipal;
-        private string m_ApplicationName;
+        private string m_ApplicationKey;
         private string m_currentToken;
         static bool m_ThreadPolicySet;
         /// <summary>
@@ -48,7 +48,7 @@ namespace SecurityAgent.Client
         public SASPrincipal(IIdentity identity, IUserManager userManager, string applicationKey, string currentToken)
         {
             _identity = identity;
-            m_ApplicationName = applicationKey;
+            m_ApplicationKey = applicationKey;
             m_currentToken = currentToken;
             m_userManager = userManager;
             // The previous principal is saved before this one replaces it, so Detach can restore
@@ -118,7 +118,7 @@ namespace SecurityAgent.Client
             }
 
             // With no cached roles, every check makes a call to the user manager.
-            return m_userManager.IsInRole(m_ApplicationName, m_currentToken, _identity.Name, role);
+            return m_userManager.IsInRole(m_ApplicationKey, m_currentToken, _identity.Name, role);
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace SecurityAgent.Client
                 // service is not consulted.
                 return null; // no permissions found
             }
-            return m_userManager.CheckObjectAccess(m_ApplicationName, m_currentToken, objectName);
+            return m_userManager.CheckObjectAccess(m_ApplicationKey, m_currentToken, objectName);
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace SecurityAgent.Client
             }
             else
             {
-                objectClaims = m_userManager.GetClaims(this.m_ApplicationName, this.m_currentToken, category);
+                objectClaims = m_userManager.GetClaims(this.m_ApplicationKey, this.m_currentToken, category);
             }
 
             if (objectClaims == null || objectClaims.Count() == 0)
@@ -195,7 +195,7 @@ namespace SecurityAgent.Client
         /// <returns>Profile String Value</returns>
         public string GetProfilePropertyValue(string propertyName)
         {
-            ProfilePropertyValueCollection values = m_userManager.GetPropertyValues(this.m_ApplicationName, this.m_currentToken, this.Identity.Name, new string[] { propertyName });
+            ProfilePropertyValueCollection values = m_userManager.GetPropertyValues(this.m_ApplicationKey, this.m_currentToken, this.Identity.Name, new string[] { propertyName });
             if (values == null || values.Count == 0)
             {
                 return null;
@@ -220,28 +220,27 @@ namespace SecurityAgent.Client
                 PropertyValue = propertyValue.ToString()
             };
 
-            return m_userManager.SetPropertyValues(this.m_ApplicationName, this.m_currentToken, this.Identity.Name, new ProfilePropertyValue[] { value });
+            return m_userManager.SetPropertyValues(this.m_ApplicationKey, this.m_currentToken, this.Identity.Name, new ProfilePropertyValue[] { value });
         }
 
         /// <summary>
         /// Sets current principal for the thread
         /// </summary>
         /// <param name="user">user identity</param>
-        /// <param name="applicationName">Application Key</param>
+        /// <param name="applicationKey">Application Key</param>
         /// <param name="userToken">User Security Token</param>
-        public static void Attach(IIdentity user, IUserManager userManager, string applicationName, string userToken)
+        public static void Attach(IIdentity user, IUserManager userManager, string applicationKey, string userToken)
         {
-            Attach(user, userManager, applicationName, userToken, false, false);
+            Attach(user, userManager, applicationKey, userToken, false, false);
         }
 
         /// <summary>
         /// The principal is built, and the constructor installs it on the calling thread, even when
         /// the domain policy below is skipped.
         /// </summary>
-        public static void Attach(IIdentity user, IUserManager userManager, string applicationName, string userToken, bool cacheRoles, bool cacheClaims)
+        public static void Attach(IIdentity user, IUserManager userManager, string applicationKey, string userToken, bool cacheRoles, bool cacheClaims)
         {
-            IPrincipal principal;
-            principal = new SASPrincipal(user, userManager, applicationName, userToken, cacheRoles, cacheClaims);
+            IPrincipal principal = new SASPrincipal(user, userManager, applicationKey, userToken, cacheRoles, cacheClaims);
             //attach a SASPrincipal to the thread
             if (m_ThreadPolicySet == false)
             {
