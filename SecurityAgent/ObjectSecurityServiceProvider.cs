@@ -31,9 +31,7 @@ namespace SecurityAgent
             {
                 // The section is read again on every access, not cached. It is null when no
                 // "ObjectSecurityService" section is configured.
-                Object obj = ConfigurationManager.GetSection("ObjectSecurityService");
-                
-                return (ObjectSecurityProviderConfigurationSection)obj;
+                return (ObjectSecurityProviderConfigurationSection)ConfigurationManager.GetSection("ObjectSecurityService");
             }
         }
 
@@ -61,7 +59,7 @@ namespace SecurityAgent
                         }
                     }
 
-                    return _serviceObjectClient; ;
+                    return _serviceObjectClient;
                 }
             }
         }
@@ -90,7 +88,7 @@ namespace SecurityAgent
                         }
                     }
 
-                    return _serviceFieldClient; ;
+                    return _serviceFieldClient;
                 }
             }
         }
@@ -156,8 +154,7 @@ namespace SecurityAgent
         {
             try
             {
-                string value = ObjectServiceClient.GetObjectSettingValue(ApplicationKey, CurrentUserToken, objectName, setting);
-                return (value);
+                return ObjectServiceClient.GetObjectSettingValue(ApplicationKey, CurrentUserToken, objectName, setting);
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
@@ -179,8 +176,7 @@ namespace SecurityAgent
         {
             try
             {
-                string value = ObjectServiceClient.GetObjectSettings(ApplicationKey, CurrentUserToken, objectName);
-                return (value);
+                return ObjectServiceClient.GetObjectSettings(ApplicationKey, CurrentUserToken, objectName);
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
@@ -203,8 +199,7 @@ namespace SecurityAgent
         {
             try
             {
-                string value = FieldServiceClient.GetFieldSettingValue(ApplicationKey, CurrentUserToken, objectName, fieldName, setting);
-                return (value);
+                return FieldServiceClient.GetFieldSettingValue(ApplicationKey, CurrentUserToken, objectName, fieldName, setting);
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
@@ -225,8 +220,7 @@ namespace SecurityAgent
         {
             try
             {
-                string value = FieldServiceClient.GetFieldSettings(ApplicationKey, CurrentUserToken, objectName, fieldName);
-                return (value);
+                return FieldServiceClient.GetFieldSettings(ApplicationKey, CurrentUserToken, objectName, fieldName);
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
@@ -278,11 +272,11 @@ namespace SecurityAgent
                 // A null or empty category requests every object instead of filtering by category.
                 if (String.IsNullOrEmpty(category))
                 {
-                    return ObjectServiceClient.GetAllObjects(ApplicationKey, CurrentUserToken, (true)); 
+                    return ObjectServiceClient.GetAllObjects(ApplicationKey, CurrentUserToken, true); 
                 }
                 else
                 {
-                    return ObjectServiceClient.GetObjectsByCategory((ApplicationKey), CurrentUserToken, category, (true)); 
+                    return ObjectServiceClient.GetObjectsByCategory(ApplicationKey, CurrentUserToken, category, true); 
                 }
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
