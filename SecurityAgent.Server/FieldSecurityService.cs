@@ -41,7 +41,7 @@ namespace SecurityAgent
 
                 // Field-level security turned off grants every bit: 15 = read 1 + create 2 +
                 // update 4 + delete 8.
-                if (obj.FieldLevelSecurity == 0)
+                if (obj.FieldLevelSecurity == (int)FieldSecurityRequirement.NotRequired)
                     return 15;
 
                 RoleProviderService roleProvider = new RoleProviderService();
@@ -72,7 +72,7 @@ namespace SecurityAgent
 
                 // Any value other than 0 or 1 falls to the else branch and is treated as allow
                 // mode, starting from no rights.
-                if (obj.FieldLevelSecurity == 1)
+                if (obj.FieldLevelSecurity == (int)FieldSecurityRequirement.Optional)
                 {
                     //default allow
                     returnVal = 15;
@@ -212,7 +212,7 @@ namespace SecurityAgent
         {
             // Read permission (bit 1) is checked before any stored data is loaded, and this fault
             // is raised outside the try so it keeps its typed detail.
-            if (!this.IsFieldAuthorized(applicationKey, userToken, objectName, fieldName, 1))
+            if (!this.IsFieldAuthorized(applicationKey, userToken, objectName, fieldName, (int)Models.ObjectPermissionType.Read))
                 throw new FaultException<UnauthorizedAccessFault>(new UnauthorizedAccessFault() { Application = applicationKey, Object = objectName, Operation = "Read Settings" },
                 new FaultReason("Unauthorized access attempt recorded"));
 
@@ -248,7 +248,7 @@ namespace SecurityAgent
 
         public string GetFieldSettings(String applicationKey, string userToken, string objectName, string fieldName)
         {
-            if (!this.IsFieldAuthorized(applicationKey, userToken, objectName, fieldName, 1))
+            if (!this.IsFieldAuthorized(applicationKey, userToken, objectName, fieldName, (int)Models.ObjectPermissionType.Read))
                 throw new FaultException<UnauthorizedAccessFault>(new UnauthorizedAccessFault() { Application = applicationKey, Object = objectName, Operation = "Read Settings" },
                 new FaultReason("Unauthorized access attempt recorded"));
 

@@ -24,23 +24,23 @@ namespace SecurityAgent
                 throw new ArgumentNullException("Application Key Not Provided");
             }
 
-            MembershipProvider getMembershipProvider;
+            MembershipProvider provider;
             try
             {
                 ApplicationDefination appDef = Repository.GetApplicationDefinition(new Guid(applicationKey));
                 Realm realm = Repository.GetRealm(appDef.Realm);
 
                 if (realm.AuthenticationProviderName != null)
-                    getMembershipProvider = Membership.Providers[realm.AuthenticationProviderName];
+                    provider = Membership.Providers[realm.AuthenticationProviderName];
                 else
-                    getMembershipProvider = Membership.Provider;
+                    provider = Membership.Provider;
             }
             catch (Exception ex)
             {
                 throw new Exception("Error In Getting Realm For " + applicationKey + ":" + ex.Message); 
             }
 
-            return getMembershipProvider;
+            return provider;
         }
 
         /// <summary>
@@ -51,13 +51,13 @@ namespace SecurityAgent
         /// <returns>Returns the named membership provider, or the default provider when no name is given</returns>
         protected MembershipProvider GetProviderByName(string providerName)
         {
-            MembershipProvider getMembershipProvider;
+            MembershipProvider provider;
             if (providerName != null)
-                getMembershipProvider = Membership.Providers[providerName];
+                provider = Membership.Providers[providerName];
             else
-                getMembershipProvider = Membership.Provider;
+                provider = Membership.Provider;
 
-            return getMembershipProvider;
+            return provider;
         }
 
         protected SecurityPrincipal ConvertUser(MembershipUser user)

@@ -37,7 +37,7 @@ namespace SecurityAgent
                 //If app does not support Object level security return ALL permissions
                 FennoLia.Entities.ApplicationDefination app = FennoLia.Repository.GetApplicationDefinition(new Guid(applicationKey));
 
-                if (app.ObjectSecurity == (Byte)Models.ObjectPermissionModel.NoSecurity)
+                if (app.ObjectSecurity == (int)Models.ObjectPermissionModel.NoSecurity)
                     return 15;
 
                 //Get Object Record
@@ -45,7 +45,7 @@ namespace SecurityAgent
 
                 if (obj == null)
                 {
-                    if (app.ObjectSecurity == (Byte)Models.ObjectPermissionModel.StrictAuthorizationRequired)
+                    if (app.ObjectSecurity == (int)Models.ObjectPermissionModel.StrictAuthorizationRequired)
                         return 0;
                     else
                         return 1;
@@ -74,7 +74,7 @@ namespace SecurityAgent
                         roleAcls.Add(acl);
                     }
                 }
-                if (app.ObjectSecurity == (Byte)Models.ObjectPermissionModel.OpenWithRestrictions)
+                if (app.ObjectSecurity == (int)Models.ObjectPermissionModel.OpenWithRestrictions)
                 {
                     //Add permissions for object owners AND all roles assigned to user
                     //Object ACL can only be used to TAKE AWAY/DENY permissions
@@ -180,7 +180,7 @@ namespace SecurityAgent
 
                 if (objDefinition == null)
                 {
-                    if (app.ObjectSecurity == (Byte)Models.ObjectPermissionModel.StrictAuthorizationRequired)
+                    if (app.ObjectSecurity == (int)Models.ObjectPermissionModel.StrictAuthorizationRequired)
                     {
                         throw new FaultException<UnauthorizedAccessFault>(new UnauthorizedAccessFault()
                         {
@@ -210,7 +210,7 @@ namespace SecurityAgent
                 }
                 else
                 {
-                    if (app.ObjectSecurity == (Byte)Models.ObjectPermissionModel.NoSecurity)
+                    if (app.ObjectSecurity == (int)Models.ObjectPermissionModel.NoSecurity)
                     {
                         perms = 15;
                     }

@@ -20,7 +20,7 @@ namespace SecurityAgent
         {
             var applicationName = (string)args.Arguments[0];
             var applicationToken = (string)args.Arguments[1];
-            var tokenUserName = (string)args.Arguments[2];
+            var userName = (string)args.Arguments[2];
          
             // confirm that the application token is present before throwing access exception
             if (string.IsNullOrEmpty(applicationToken))
@@ -40,11 +40,11 @@ namespace SecurityAgent
             {
                 // A token that is not a GUID makes the Guid constructor throw a FormatException
                 // instead of an access fault.
-                SecurityToken tokenEntry = Repository.GetToken( new Guid ( applicationToken.ToString () ) );
+                SecurityToken tokenEntry = Repository.GetToken( new Guid ( applicationToken ) );
 
                 // Non-admins pass only when the token is on record and belongs to the named user;
                 // the comparison is exact and case-sensitive.
-                if (tokenEntry == null || tokenEntry.UserName != tokenUserName ) 
+                if (tokenEntry == null || tokenEntry.UserName != userName ) 
                     throw new FaultException<UnauthorizedAccessFault>(new UnauthorizedAccessFault
                     {
                         Application = applicationName,

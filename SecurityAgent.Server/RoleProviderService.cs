@@ -257,11 +257,11 @@ namespace SecurityAgent
             return roles;
         }
 
-        public RoleCollection GetRolesForUser(string applicationKey, string operatorToken, string username)
+        public RoleCollection GetRolesForUser(string applicationKey, string userToken, string username)
         {
-            // new Guid throws if operatorToken is not a GUID. An unknown token faults instead of
+            // new Guid throws if userToken is not a GUID. An unknown token faults instead of
             // returning no roles.
-            SecurityToken token = Repository.GetToken(new Guid(operatorToken));
+            SecurityToken token = Repository.GetToken(new Guid(userToken));
             // we got a target username and it is different than that in the token
             string realUsername = "";
             if (token == null)
@@ -277,7 +277,7 @@ namespace SecurityAgent
             // rights for this application.
             if ((string.IsNullOrEmpty(username) == false) && username != token.UserName)
             {
-                if (!this.IsAuthorizedAdmin(applicationKey, operatorToken))
+                if (!this.IsAuthorizedAdmin(applicationKey, userToken))
                 {
                     throw new FaultException<UnauthorizedAccessFault>(new UnauthorizedAccessFault()
                     {
@@ -395,11 +395,11 @@ namespace SecurityAgent
             return usernames.ToArray();
         }
 
-        public bool IsUserInRole(string applicationKey, string operatorToken, string username, string roleName)
+        public bool IsUserInRole(string applicationKey, string userToken, string username, string roleName)
         {
             // The same token and other-user rules as GetRolesForUser are applied here.
             // IsAuthorizedAdmin also relies on this method with an empty username.
-            SecurityToken token = Repository.GetToken(new Guid(operatorToken));
+            SecurityToken token = Repository.GetToken(new Guid(userToken));
             // we got a target username and it is different than that in the token
             string realUsername = "";
             if (token == null)
@@ -413,7 +413,7 @@ namespace SecurityAgent
             }
             if ((string.IsNullOrEmpty(username) == false) && username != token.UserName)
             {
-                if (!this.IsAuthorizedAdmin(applicationKey, operatorToken))
+                if (!this.IsAuthorizedAdmin(applicationKey, userToken))
                 {
                     throw new FaultException<UnauthorizedAccessFault>(new UnauthorizedAccessFault()
                     {
@@ -471,9 +471,9 @@ namespace SecurityAgent
             p.RemoveUsersFromRoles(usernames, roleNames);
         }
 
-        public bool RoleExists(string applicationKey, string operationToken, string roleName)
+        public bool RoleExists(string applicationKey, string operatorToken, string roleName)
         {
-            if (!this.IsAuthorizedAdmin(applicationKey, operationToken))
+            if (!this.IsAuthorizedAdmin(applicationKey, operatorToken))
             {
                 throw new FaultException<UnauthorizedAccessFault>(new UnauthorizedAccessFault()
                 {
