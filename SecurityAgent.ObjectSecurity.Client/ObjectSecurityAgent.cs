@@ -27,8 +27,7 @@ namespace SecurityAgent.ObjectSecurity.Client
             get
             {
                 object section = ConfigurationManager.GetSection("ObjectSecurityService");
-                var config = (ObjectSecurityAgentConfigurationSection) section;
-                return config;
+                return (ObjectSecurityAgentConfigurationSection) section;
             }
         }
 
@@ -156,8 +155,7 @@ namespace SecurityAgent.ObjectSecurity.Client
         {
             try
             {
-                string stringValue = ObjectServiceClient.GetObjectSettingValue(ApplicationKey, userToken, objectName, setting);
-                return stringValue;
+                return ObjectServiceClient.GetObjectSettingValue(ApplicationKey, userToken, objectName, setting);
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
@@ -185,8 +183,7 @@ namespace SecurityAgent.ObjectSecurity.Client
         {
             try
             {
-                string stringValue = ObjectServiceClient.GetObjectSettings(ApplicationKey, userToken, objectName);
-                return stringValue;
+                return ObjectServiceClient.GetObjectSettings(ApplicationKey, userToken, objectName);
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
@@ -214,8 +211,7 @@ namespace SecurityAgent.ObjectSecurity.Client
         {
             try
             {
-                string stringValue = FieldServiceClient.GetFieldSettingValue(ApplicationKey, userToken, objectName, fieldName, setting);
-                return stringValue;
+                return FieldServiceClient.GetFieldSettingValue(ApplicationKey, userToken, objectName, fieldName, setting);
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
@@ -243,8 +239,7 @@ namespace SecurityAgent.ObjectSecurity.Client
         {
             try
             {
-                string stringValue = FieldServiceClient.GetFieldSettings(ApplicationKey, userToken, objectName, fieldName);
-                return stringValue;
+                return FieldServiceClient.GetFieldSettings(ApplicationKey, userToken, objectName, fieldName);
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
@@ -263,8 +258,7 @@ namespace SecurityAgent.ObjectSecurity.Client
         #endregion
         
         /// <summary>
-        /// Uses the cached current-user token, so the result reflects the first user seen by the
-        /// agent.
+        /// Uses the calling thread's user token (CurrentUserToken).
         /// </summary>
         public static AccessLevel CheckObjectAccess(string objectName)
         {
@@ -287,8 +281,7 @@ namespace SecurityAgent.ObjectSecurity.Client
 
                 // A null claim gives a null access level rather than an exception, so callers must
                 // check for null.
-                AccessLevel objectAccess = objectClaim != null ? objectClaim.ObjectAccess : (AccessLevel) null;
-                return objectAccess;
+                return objectClaim != null ? objectClaim.ObjectAccess : null;
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
@@ -328,8 +321,7 @@ namespace SecurityAgent.ObjectSecurity.Client
                     return ObjectServiceClient.GetAllObjects(ApplicationKey, userToken, true);
                 }
                 
-                ObjectClaim[] objectClaims = ObjectServiceClient.GetObjectsByCategory(ApplicationKey, userToken, category, true);
-                return objectClaims;
+                return ObjectServiceClient.GetObjectsByCategory(ApplicationKey, userToken, category, true);
             }
             catch (FaultException<UnauthorizedAccessFault> ex)
             {
