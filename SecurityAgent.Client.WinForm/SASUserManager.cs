@@ -107,10 +107,10 @@ namespace SecurityAgent.Client.WinForm {
 			} catch (FaultException<SecurityFault> securityFault) {
 				throw new GeneralSecurityException(securityFault.Detail);
 
-			} catch(FaultException faultExeption) {
+			} catch(FaultException faultException) {
 				// Any other service fault is flattened into a plain Exception whose text joins the
 				// fault message and its reason, so callers lose the fault type.
-				throw new Exception(faultExeption.Message + ":" + faultExeption.Reason);
+				throw new Exception(faultException.Message + ":" + faultException.Reason);
 
 			} 
 		}
