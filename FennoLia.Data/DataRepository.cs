@@ -103,7 +103,7 @@ namespace FennoLia.Data
 			// become the default at the step below.
 			if (_providers[provider.Name] == null)
             {
-				lock (((System.Collections.ICollection)_providers).SyncRoot)
+				lock (_providers.SyncRoot)
 				{
 					_providers.Add(provider);
 				}

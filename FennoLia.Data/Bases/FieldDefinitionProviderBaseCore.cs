@@ -112,7 +112,7 @@ namespace FennoLia.Data.Bases
 		public FennoLia.Entities.TList<FennoLia.Entities.FieldDefinition> GetByObjectId(System.Guid _objectId, int start, int pageLength)
 		{
 			int count = -1;
-			return GetByObjectId((TransactionManager)null, _objectId, start, pageLength, out count);
+			return GetByObjectId(null, _objectId, start, pageLength, out count);
 		}
 		
 		/// <summary>
@@ -508,15 +508,15 @@ namespace FennoLia.Data.Bases
 			// record's FieldId.
 			if (CanDeepSave(entity.FieldAclCollection, "List<FieldAcl>|FieldAclCollection", deepSaveType, innerList))
 			{
-				foreach (FennoLia.Entities.FieldAcl tmpItem in entity.FieldAclCollection)
+				foreach (FennoLia.Entities.FieldAcl child in entity.FieldAclCollection)
 				{
-					if (tmpItem.FieldIdSource != null)
+					if (child.FieldIdSource != null)
 					{
-						tmpItem.FieldId = tmpItem.FieldIdSource.FieldId;
+						child.FieldId = child.FieldIdSource.FieldId;
 					}
 					else
 					{
-						tmpItem.FieldId = entity.FieldId;
+						child.FieldId = entity.FieldId;
 					}
 				}
 				

@@ -321,7 +321,7 @@ namespace FennoLia.Data.Bases
 			bool useEntityFactory = currentProvider.UseEntityFactory;
 			bool enableEntityTracking = currentProvider.EnableEntityTracking;
 			LoadPolicy currentLoadPolicy = currentProvider.CurrentLoadPolicy;
-			Type EntityCreationFactoryType = currentProvider.EntityCreationalFactoryType;
+			Type entityCreationFactoryType = currentProvider.EntityCreationalFactoryType;
 			#region, 
 			
 			// Rows before start are read and thrown away. If the reader runs out first, rows comes
@@ -353,7 +353,7 @@ namespace FennoLia.Data.Bases
 					key.ToString(), //cache key
 					"ObjectDefinition",
 					 //requested type
-					EntityCreationFactoryType,
+					entityCreationFactoryType,
 					enableEntityTracking); //track this entity?
 				}
 				else

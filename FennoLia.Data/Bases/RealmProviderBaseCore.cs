@@ -371,17 +371,17 @@ namespace FennoLia.Data.Bases
 			
 			if (retApplicationDefinationCollection)
 			{	
-				foreach(FennoLia.Entities.ApplicationDefination obj in entity.ApplicationDefinationCollection)
+				foreach(FennoLia.Entities.ApplicationDefination child in entity.ApplicationDefinationCollection)
 				{
                     // Every child's Realm is overwritten before saving, taking the RealmSource key
                     // when one is attached and the parent's RealmId otherwise.
-                    if(obj.RealmSource != null)
+                    if(child.RealmSource != null)
                     {
-						obj.Realm = obj.RealmSource.RealmId;
+						child.Realm = child.RealmSource.RealmId;
                     }
                     else
                     {						
-						obj.Realm = entity.RealmId;
+						child.Realm = entity.RealmId;
                     }
 				}
 				// The save is queued only if there are items to save or removed items to delete.
@@ -400,15 +400,15 @@ namespace FennoLia.Data.Bases
 			
 			if (retSecurityTokenCollection)
 			{	
-				foreach(FennoLia.Entities.SecurityToken obj in entity.SecurityTokenCollection)
+				foreach(FennoLia.Entities.SecurityToken child in entity.SecurityTokenCollection)
 				{
-                    if(obj.RealmSource != null)
+                    if(child.RealmSource != null)
                     {
-						obj.Realm = obj.RealmSource.RealmId;
+						child.Realm = child.RealmSource.RealmId;
                     }
                     else
                     {						
-						obj.Realm = entity.RealmId;
+						child.Realm = entity.RealmId;
                     }
 				}
 				if (entity.SecurityTokenCollection.Count > 0 || entity.SecurityTokenCollection.DeletedItems.Count > 0)

@@ -5,8 +5,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using System.ComponentModel;
 using FennoLia.Entities;
-using cn = FennoLia.Entities;
-using dt = FennoLia.Entities;
 using System.Text;
 
 namespace FennoLia.Data.Bases
@@ -46,7 +44,7 @@ namespace FennoLia.Data.Bases
 		public static Type GetType(Enum e)
 		{
 			// The attribute is read from the specific enum value, not from the enum type.
-			ChildEntityTypeAttribute attributeInstance = cn.EntityHelper.GetAttribute<ChildEntityTypeAttribute>(e);
+			ChildEntityTypeAttribute attributeInstance = EntityHelper.GetAttribute<ChildEntityTypeAttribute>(e);
 
 			Type type = null;
 			// Returns null when the value carries no ChildEntityTypeAttribute. Callers must handle
@@ -478,7 +476,7 @@ namespace FennoLia.Data.Bases
 					// key stays null when the entity factory is off, so EntityTrackingKey is set
 					// to null further down and the entity never goes into the tracking cache.
 					string key = null;
-				cn.SecurityToken c = null;
+				SecurityToken c = null;
 				if (useEntityFactory)
 				{
 					// The tracking key is the entity name and the primary key joined by a pipe,
@@ -487,7 +485,7 @@ namespace FennoLia.Data.Bases
 					// overwrite test below is needed.
 					key = new StringBuilder("SecurityToken")
 					.Append("|").Append((System.Guid)reader[0]).ToString();
-					c = cn.EntityManager.LocateOrCreate<cn.SecurityToken>(
+					c = EntityManager.LocateOrCreate<SecurityToken>(
 					key.ToString(), 
 					"SecurityToken",
 					entityCreationFactoryType,
@@ -495,7 +493,7 @@ namespace FennoLia.Data.Bases
 				}
 				else
 				{
-					c = new cn.SecurityToken();
+					c = new SecurityToken();
 				}
 				// The entity is overwritten only in these cases: tracking is off, the entity is
 				// newly Added, tracking is on with PreserveChanges and the entity is Unchanged, or
@@ -682,21 +680,21 @@ namespace FennoLia.Data.Bases
 			#endregion
 			
 			
-			//here temp is Dictionary<string, KeyValuePair<Delegate, Object>>
-			var temp = new Dictionary<string, KeyValuePair<Delegate, object>>();
-			//Dictionary<string, temp> is as follows ;
+			//here deepHandles is Dictionary<string, KeyValuePair<Delegate, Object>>
+			var deepHandles = new Dictionary<string, KeyValuePair<Delegate, object>>();
+			//Dictionary<string, deepHandles> is as follows ;
 			// string is key name of method to be called
 			// Dictionary<Delegate, object> -- Delegate is method to be executed
 			// object is array of parameters to be passed to the Method
 			#region Post Load Population methods
 			
-			foreach(KeyValuePair<Delegate, object> _kvp in temp.Values)
+			foreach(KeyValuePair<Delegate, object> pair in deepHandles.Values)
 			{
-				_kvp.Key.DynamicInvoke((object[]) _kvp.Value);
+				pair.Key.DynamicInvoke((object[]) pair.Value);
 			}
 			
 			
-			temp = null;
+			deepHandles = null;
 			#endregion
 				
 		}
@@ -778,19 +776,19 @@ namespace FennoLia.Data.Bases
 				this.Save(transactionManager, entity);
 				
 				
-				//here temp is Dictionary<string, KeyValuePair<Delegate, Object>>
-			var temp = new Dictionary<string, KeyValuePair<Delegate, object>>();
-			//Dictionary<string, temp> is as follows ;
+				//here deepHandles is Dictionary<string, KeyValuePair<Delegate, Object>>
+			var deepHandles = new Dictionary<string, KeyValuePair<Delegate, object>>();
+			//Dictionary<string, deepHandles> is as follows ;
 			// string is key name of method to be called
 			// Dictionary<Delegate, object> -- Delegate is method to be executed
 			// object is array of parameters to be passed to the Method
 			#region Post Save Method Calls
 			
-			foreach(KeyValuePair<Delegate, object> _kvp in temp.Values)
+			foreach(KeyValuePair<Delegate, object> pair in deepHandles.Values)
 			{
 				// The loop is controlled by this dictionary, which is created empty and never
 				// filled here, so it runs no delegates.
-				_kvp.Key.DynamicInvoke((object[]) _kvp.Value);
+				pair.Key.DynamicInvoke((object[]) pair.Value);
 			}
 			
 			//now that all properties have been saved and real keys are generated, ready to save root object
@@ -799,7 +797,7 @@ namespace FennoLia.Data.Bases
 				this.Save(transactionManager, entity);
 				
 			
-			temp = null;
+			deepHandles = null;
 			#endregion
 			// The result is false only when entity is null. Otherwise it is true whatever the
 			// individual saves did, so failures show up only as exceptions.
