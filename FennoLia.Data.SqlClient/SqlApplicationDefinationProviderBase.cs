@@ -124,7 +124,7 @@ namespace FennoLia.Data.SqlClient
 			// stale instance. This runs even when no row was deleted.
 			if (DataRepository.Provider.EnableEntityTracking)
 			{
-				string entityTrackingKey = EntityLocator.ConstructKeyFromPkItems(typeof(ApplicationDefination), _applicationKey as Object);
+				string entityTrackingKey = EntityLocator.ConstructKeyFromPkItems(typeof(ApplicationDefination), _applicationKey);
 				EntityManager.StopTracking(entityTrackingKey);
 			}
 			
@@ -194,7 +194,7 @@ namespace FennoLia.Data.SqlClient
 			// The clause is lowercased before splitting, so string values such as ApplicationName
 			// or OwnerRole are passed to the procedure in lower case.
 			string[] whereList = whereClause.ToLower().Split('|'); // split using '|'
-			char[] split = new char[] {'='};
+			char[] equalsSign = new char[] {'='};
 			char[] trimChars = new char[] {'\''};
 			
 			foreach (string clause in whereList)
@@ -205,49 +205,49 @@ namespace FennoLia.Data.SqlClient
 					// after which the leading '=' and single quotes are trimmed. For example
 					// "applicationkey = 'x'" leaves "x", which must parse as a Guid or the
 					// constructor throws FormatException.
-					database.SetParameterValue(commandWrapper, "@ApplicationKey", new System.Guid(clause.Trim().Remove(0,14).Trim().TrimStart(split).Trim().Trim(trimChars)));
+					database.SetParameterValue(commandWrapper, "@ApplicationKey", new System.Guid(clause.Trim().Remove(0,14).Trim().TrimStart(equalsSign).Trim().Trim(trimChars)));
 					continue;
 				}
 
 				if (clause.Trim().StartsWith("applicationname ") || clause.Trim().StartsWith("applicationname="))
 				{
-					database.SetParameterValue(commandWrapper, "@ApplicationName", clause.Trim().Remove(0,15).Trim().TrimStart(split).Trim().Trim(trimChars));
+					database.SetParameterValue(commandWrapper, "@ApplicationName", clause.Trim().Remove(0,15).Trim().TrimStart(equalsSign).Trim().Trim(trimChars));
 					continue;
 				}
 
 				if (clause.Trim().StartsWith("realm ") || clause.Trim().StartsWith("realm="))
 				{
-					database.SetParameterValue(commandWrapper, "@Realm", new System.Guid(clause.Trim().Remove(0,5).Trim().TrimStart(split).Trim().Trim(trimChars)));
+					database.SetParameterValue(commandWrapper, "@Realm", new System.Guid(clause.Trim().Remove(0,5).Trim().TrimStart(equalsSign).Trim().Trim(trimChars)));
 					continue;
 				}
 
 				if (clause.Trim().StartsWith("objectsecurity ") || clause.Trim().StartsWith("objectsecurity="))
 				{
-					database.SetParameterValue(commandWrapper, "@ObjectSecurity", clause.Trim().Remove(0,14).Trim().TrimStart(split).Trim().Trim(trimChars));
+					database.SetParameterValue(commandWrapper, "@ObjectSecurity", clause.Trim().Remove(0,14).Trim().TrimStart(equalsSign).Trim().Trim(trimChars));
 					continue;
 				}
 
 				if (clause.Trim().StartsWith("fieldlevelsecurity ") || clause.Trim().StartsWith("fieldlevelsecurity="))
 				{
-					database.SetParameterValue(commandWrapper, "@FieldLevelSecurity", clause.Trim().Remove(0,18).Trim().TrimStart(split).Trim().Trim(trimChars));
+					database.SetParameterValue(commandWrapper, "@FieldLevelSecurity", clause.Trim().Remove(0,18).Trim().TrimStart(equalsSign).Trim().Trim(trimChars));
 					continue;
 				}
 
 				if (clause.Trim().StartsWith("ownerrole ") || clause.Trim().StartsWith("ownerrole="))
 				{
-					database.SetParameterValue(commandWrapper, "@OwnerRole", clause.Trim().Remove(0,9).Trim().TrimStart(split).Trim().Trim(trimChars));
+					database.SetParameterValue(commandWrapper, "@OwnerRole", clause.Trim().Remove(0,9).Trim().TrimStart(equalsSign).Trim().Trim(trimChars));
 					continue;
 				}
 
 				if (clause.Trim().StartsWith("applicationtype ") || clause.Trim().StartsWith("applicationtype="))
 				{
-					database.SetParameterValue(commandWrapper, "@ApplicationType", clause.Trim().Remove(0,15).Trim().TrimStart(split).Trim().Trim(trimChars));
+					database.SetParameterValue(commandWrapper, "@ApplicationType", clause.Trim().Remove(0,15).Trim().TrimStart(equalsSign).Trim().Trim(trimChars));
 					continue;
 				}
 
 				if (clause.Trim().StartsWith("userealmrole ") || clause.Trim().StartsWith("userealmrole="))
 				{
-					database.SetParameterValue(commandWrapper, "@UseRealmRole", clause.Trim().Remove(0,12).Trim().TrimStart(split).Trim().Trim(trimChars));
+					database.SetParameterValue(commandWrapper, "@UseRealmRole", clause.Trim().Remove(0,12).Trim().TrimStart(equalsSign).Trim().Trim(trimChars));
 					continue;
 				}
 

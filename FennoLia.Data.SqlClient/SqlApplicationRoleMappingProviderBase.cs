@@ -96,7 +96,7 @@ namespace FennoLia.Data.SqlClient
 		{
 			Database database = new SqlDatabase(_connectionString);
 			
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspApplicationRoleMapping_Delete", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspApplicationRoleMapping_Delete", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@RoleMappingId", DbType.Int32, _roleMappingId);
 
 			OnDataRequesting(new CommandEventArgs(commandWrapper, "Delete"));
@@ -108,7 +108,7 @@ namespace FennoLia.Data.SqlClient
 			}
 			else
 			{
-				results = Utility.ExecuteNonQuery(database as Database, commandWrapper);
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
 			}
 			
 			if (DataRepository.Provider.EnableEntityTracking)
@@ -141,7 +141,7 @@ namespace FennoLia.Data.SqlClient
 				return new TList<ApplicationRoleMapping>();
 
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspApplicationRoleMapping_Find", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspApplicationRoleMapping_Find", _useStoredProcedure);
 			bool SearchUsingOR = false;
 			if (whereClause.IndexOf(" OR ") > 0) 
 				SearchUsingOR = true;
@@ -158,25 +158,25 @@ namespace FennoLia.Data.SqlClient
 			
 			whereClause = whereClause.Replace(" AND ", "|").Replace(" OR ", "|");
 			string[] statements = whereClause.ToLower().Split(new char[] { '|' });
-			char[] tr = { '=' };
-			char[] trchar = { '\'' };
+			char[] equalsSign = { '=' };
+			char[] quote = { '\'' };
 			foreach (string statement in statements)
 			{
 				if (statement.Trim().StartsWith("rolemappingid ") || statement.Trim().StartsWith("rolemappingid="))
 				{
-					database.SetParameterValue(commandWrapper, "@RoleMappingId", statement.Trim().Remove(0, ("rolemappingid").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@RoleMappingId", statement.Trim().Remove(0, ("rolemappingid").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("applicationkey ") || statement.Trim().StartsWith("applicationkey="))
 				{
-					database.SetParameterValue(commandWrapper, "@ApplicationKey", new System.Guid(statement.Trim().Remove(0, ("applicationkey").Length).Trim().TrimStart(tr).Trim().Trim(trchar)));
+					database.SetParameterValue(commandWrapper, "@ApplicationKey", new System.Guid(statement.Trim().Remove(0, ("applicationkey").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote)));
 				}				
 				else if (statement.Trim().StartsWith("rolename ") || statement.Trim().StartsWith("rolename="))
 				{
-					database.SetParameterValue(commandWrapper, "@RoleName", statement.Trim().Remove(0, ("rolename").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@RoleName", statement.Trim().Remove(0, ("rolename").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("realmgroupname ") || statement.Trim().StartsWith("realmgroupname="))
 				{
-					database.SetParameterValue(commandWrapper, "@RealmGroupName", statement.Trim().Remove(0, ("realmgroupname").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@RealmGroupName", statement.Trim().Remove(0, ("realmgroupname").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().Length > 0) throw new System.ArgumentException("Unable to use this part of the where clause in this version of Find: " + statement);
 			}
@@ -194,7 +194,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);
@@ -235,7 +235,7 @@ namespace FennoLia.Data.SqlClient
 				sqlParams = parameters.GetParameters();
 			
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspApplicationRoleMapping_Find_Dynamic", typeof(ApplicationRoleMappingColumn), sqlParams, orderBy, start, pageLength);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspApplicationRoleMapping_Find_Dynamic", typeof(ApplicationRoleMappingColumn), sqlParams, orderBy, start, pageLength);
 			
 			for (int i = 0; i < sqlParams.Count; i++)
 			{
@@ -256,7 +256,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				// The command itself pages, so every row it returns is kept.
@@ -291,7 +291,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<ApplicationRoleMapping> GetAll(TransactionManager transactionManager, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspApplicationRoleMapping_Get_List", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspApplicationRoleMapping_Get_List", _useStoredProcedure);
 			IDataReader reader = null;
 			TList<ApplicationRoleMapping> rows = new TList<ApplicationRoleMapping>();
 			
@@ -305,7 +305,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -341,7 +341,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<ApplicationRoleMapping> GetPaged(TransactionManager transactionManager, string whereClause, string orderBy, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspApplicationRoleMapping_GetPaged", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspApplicationRoleMapping_GetPaged", _useStoredProcedure);
 			if (commandWrapper.CommandType == System.Data.CommandType.Text && commandWrapper.CommandText != null)
 			{
 				commandWrapper.CommandText = commandWrapper.CommandText.Replace(SqlUtil.PAGE_INDEX, SqlUtil.PAGE_INDEX + Guid.NewGuid().ToString("N").Substring(0, 8));
@@ -364,7 +364,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				// Paging has already happened on the server, so all returned rows are kept.
@@ -397,7 +397,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<ApplicationRoleMapping> GetByApplicationKey(TransactionManager transactionManager, System.Guid _applicationKey, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspApplicationRoleMapping_GetByApplicationKey", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspApplicationRoleMapping_GetByApplicationKey", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@ApplicationKey", DbType.Guid, _applicationKey);
 			IDataReader reader = null;
 			TList<ApplicationRoleMapping> rows = new TList<ApplicationRoleMapping>();
@@ -412,7 +412,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -444,7 +444,7 @@ namespace FennoLia.Data.SqlClient
 		public override ApplicationRoleMapping GetByRoleMappingId(TransactionManager transactionManager, int _roleMappingId, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspApplicationRoleMapping_GetByRoleMappingId", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspApplicationRoleMapping_GetByRoleMappingId", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@RoleMappingId", DbType.Int32, _roleMappingId);
 			IDataReader reader = null;
 			TList<ApplicationRoleMapping> rows = new TList<ApplicationRoleMapping>();
@@ -459,7 +459,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -529,7 +529,7 @@ namespace FennoLia.Data.SqlClient
 		public override bool Insert(TransactionManager transactionManager, ApplicationRoleMapping entity)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspApplicationRoleMapping_Insert", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspApplicationRoleMapping_Insert", _useStoredProcedure);
             
             database.AddOutParameter(commandWrapper, "@RoleMappingId", DbType.Int32, 4);
             
@@ -546,7 +546,7 @@ namespace FennoLia.Data.SqlClient
 			}
 			else
 			{
-				results = Utility.ExecuteNonQuery(database as Database, commandWrapper);
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
 			}
 
 			object pkRoleMappingId = database.GetParameterValue(commandWrapper, "@RoleMappingId");
@@ -572,7 +572,7 @@ namespace FennoLia.Data.SqlClient
 		public override bool Update(TransactionManager transactionManager, ApplicationRoleMapping entity)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspApplicationRoleMapping_Update", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspApplicationRoleMapping_Update", _useStoredProcedure);
 			
             database.AddInParameter(commandWrapper, "@RoleMappingId", DbType.Int32, entity.RoleMappingId);
             database.AddInParameter(commandWrapper, "@ApplicationKey", DbType.Guid, entity.ApplicationKey);
@@ -589,7 +589,7 @@ namespace FennoLia.Data.SqlClient
 			}
 			else
 			{
-				results = Utility.ExecuteNonQuery(database as Database, commandWrapper);
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
 			}
             
 			if (DataRepository.Provider.EnableEntityTracking) EntityManager.StopTracking(entity.EntityTrackingKey);			

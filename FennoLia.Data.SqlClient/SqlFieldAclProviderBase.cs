@@ -104,7 +104,7 @@ namespace FennoLia.Data.SqlClient
 		{
 			Database database = new SqlDatabase(_connectionString);
 			
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspFieldACL_Delete", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspFieldACL_Delete", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@FieldAclid", DbType.Int32, _fieldAclid);
 
 			OnDataRequesting(new CommandEventArgs(commandWrapper, "Delete"));
@@ -118,7 +118,7 @@ namespace FennoLia.Data.SqlClient
 			}
 			else
 			{
-				results = Utility.ExecuteNonQuery(database as Database, commandWrapper);
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
 			}
 			
 			// After a delete the tracked instance is released so the entity cache cannot hand back
@@ -160,7 +160,7 @@ namespace FennoLia.Data.SqlClient
 				return new TList<FieldAcl>();
 
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspFieldACL_Find", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspFieldACL_Find", _useStoredProcedure);
 			bool SearchUsingOR = false;
 			// OR mode is chosen for the whole clause if " OR " appears anywhere after the first
 			// character, so mixed AND/OR clauses are searched as all-OR.
@@ -191,8 +191,8 @@ namespace FennoLia.Data.SqlClient
 			// Lower-casing the whole clause also lower-cases the values, so a quoted role name
 			// reaches @RoleName in lower case.
 			string[] statements = whereClause.ToLower().Split(new char[] { '|' });
-			char[] tr = { '=' };
-			char[] trchar = { '\'' };
+			char[] equalsSign = { '=' };
+			char[] quote = { '\'' };
 			foreach (string statement in statements)
 			{
 				// Each prefix check needs a space or '=' after the column name so that one name
@@ -202,37 +202,37 @@ namespace FennoLia.Data.SqlClient
 					// The value is taken by stripping the column name, spaces, the leading '=' and
 					// surrounding single quotes; "fieldaclid = '7'" gives "7". Only '=' is
 					// understood, so other operators leave their symbol in the value.
-					database.SetParameterValue(commandWrapper, "@FieldAclid", statement.Trim().Remove(0, ("fieldaclid").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@FieldAclid", statement.Trim().Remove(0, ("fieldaclid").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("fieldid ") || statement.Trim().StartsWith("fieldid="))
 				{
 					// A value that is not a valid Guid makes the Guid constructor throw a
 					// FormatException before any query runs.
-					database.SetParameterValue(commandWrapper, "@FieldId", new System.Guid(statement.Trim().Remove(0, ("fieldid").Length).Trim().TrimStart(tr).Trim().Trim(trchar)));
+					database.SetParameterValue(commandWrapper, "@FieldId", new System.Guid(statement.Trim().Remove(0, ("fieldid").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote)));
 				}				
 				else if (statement.Trim().StartsWith("rolename ") || statement.Trim().StartsWith("rolename="))
 				{
-					database.SetParameterValue(commandWrapper, "@RoleName", statement.Trim().Remove(0, ("rolename").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@RoleName", statement.Trim().Remove(0, ("rolename").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("own_allowread ") || statement.Trim().StartsWith("own_allowread="))
 				{
-					database.SetParameterValue(commandWrapper, "@OwnAllowRead", statement.Trim().Remove(0, ("own_allowread").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@OwnAllowRead", statement.Trim().Remove(0, ("own_allowread").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("own_allowupdate ") || statement.Trim().StartsWith("own_allowupdate="))
 				{
-					database.SetParameterValue(commandWrapper, "@OwnAllowUpdate", statement.Trim().Remove(0, ("own_allowupdate").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@OwnAllowUpdate", statement.Trim().Remove(0, ("own_allowupdate").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("all_allowread ") || statement.Trim().StartsWith("all_allowread="))
 				{
-					database.SetParameterValue(commandWrapper, "@AllAllowRead", statement.Trim().Remove(0, ("all_allowread").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@AllAllowRead", statement.Trim().Remove(0, ("all_allowread").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("all_allowupdate ") || statement.Trim().StartsWith("all_allowupdate="))
 				{
-					database.SetParameterValue(commandWrapper, "@AllAllowUpdate", statement.Trim().Remove(0, ("all_allowupdate").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@AllAllowUpdate", statement.Trim().Remove(0, ("all_allowupdate").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("added ") || statement.Trim().StartsWith("added="))
 				{
-					database.SetParameterValue(commandWrapper, "@Added", statement.Trim().Remove(0, ("added").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@Added", statement.Trim().Remove(0, ("added").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().Length > 0) throw new System.ArgumentException("Unable to use this part of the where clause in this version of Find: " + statement);
 			}
@@ -250,7 +250,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				// Paging is done here on the client: rows before start are skipped and at most
@@ -295,7 +295,7 @@ namespace FennoLia.Data.SqlClient
 				sqlParams = parameters.GetParameters();
 			
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspFieldACL_Find_Dynamic", typeof(FieldAclColumn), sqlParams, orderBy, start, pageLength);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspFieldACL_Find_Dynamic", typeof(FieldAclColumn), sqlParams, orderBy, start, pageLength);
 			
 			for (int i = 0; i < sqlParams.Count; i++)
 			{
@@ -316,7 +316,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				// The dynamic command already applies start and pageLength, so every row it
@@ -357,7 +357,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<FieldAcl> GetAll(TransactionManager transactionManager, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspFieldACL_Get_List", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspFieldACL_Get_List", _useStoredProcedure);
 			IDataReader reader = null;
 			TList<FieldAcl> rows = new TList<FieldAcl>();
 			
@@ -371,7 +371,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -410,7 +410,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<FieldAcl> GetPaged(TransactionManager transactionManager, string whereClause, string orderBy, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspFieldACL_GetPaged", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspFieldACL_GetPaged", _useStoredProcedure);
 			if (commandWrapper.CommandType == System.Data.CommandType.Text && commandWrapper.CommandText != null)
 			{
 				// A random eight-character suffix gives the page-index name a different value on
@@ -438,7 +438,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				// Paging has already happened on the server, so all returned rows are kept.
@@ -477,7 +477,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<FieldAcl> GetByFieldId(TransactionManager transactionManager, System.Guid _fieldId, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspFieldACL_GetByFieldId", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspFieldACL_GetByFieldId", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@FieldId", DbType.Guid, _fieldId);
 			IDataReader reader = null;
 			TList<FieldAcl> rows = new TList<FieldAcl>();
@@ -492,7 +492,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -526,7 +526,7 @@ namespace FennoLia.Data.SqlClient
 		public override FieldAcl GetByFieldAclid(TransactionManager transactionManager, int _fieldAclid, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspFieldACL_GetByFieldAclid", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspFieldACL_GetByFieldAclid", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@FieldAclid", DbType.Int32, _fieldAclid);
 			IDataReader reader = null;
 			TList<FieldAcl> rows = new TList<FieldAcl>();
@@ -541,7 +541,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -720,7 +720,7 @@ namespace FennoLia.Data.SqlClient
 		public override bool Insert(TransactionManager transactionManager, FieldAcl entity)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspFieldACL_Insert", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspFieldACL_Insert", _useStoredProcedure);
             
             // The server-generated identity comes back through this output parameter; size 4
             // matches an Int32.
@@ -743,7 +743,7 @@ namespace FennoLia.Data.SqlClient
 			}
 			else
 			{
-				results = Utility.ExecuteNonQuery(database as Database, commandWrapper);
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
 			}
 
 			// Read only after execution, because output parameter values are filled in once the
@@ -775,7 +775,7 @@ namespace FennoLia.Data.SqlClient
 		public override bool Update(TransactionManager transactionManager, FieldAcl entity)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspFieldACL_Update", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspFieldACL_Update", _useStoredProcedure);
 			
             
             database.AddInParameter(commandWrapper, "@FieldAclid", DbType.Int32, entity.FieldAclid);
@@ -805,7 +805,7 @@ namespace FennoLia.Data.SqlClient
 			}
 			else
 			{
-				results = Utility.ExecuteNonQuery(database as Database, commandWrapper);
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
 			}
             
 			// The cached copy is dropped so later lookups load the updated row instead of stale

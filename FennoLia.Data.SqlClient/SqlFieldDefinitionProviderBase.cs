@@ -150,53 +150,53 @@ namespace FennoLia.Data.SqlClient
 			database.AddInParameter(commandWrapper, "@SearchUsingOR", DbType.Boolean, orUse);
 						
 			// Declare input paramters, assigning DBNULL by default if value passed in is null.
-			database.AddInParameter(commandWrapper, "@FieldId", DbType.Guid, (object)DBNull.Value);
-			database.AddInParameter(commandWrapper, "@ObjectId", DbType.Guid, (object)DBNull.Value);
-			database.AddInParameter(commandWrapper, "@FieldName", DbType.String, (object)DBNull.Value);
-			database.AddInParameter(commandWrapper, "@FieldDataType", DbType.String, (object)DBNull.Value);
-			database.AddInParameter(commandWrapper, "@IsRequired", DbType.Boolean, (object)DBNull.Value);
-			database.AddInParameter(commandWrapper, "@SecurityEnabled", DbType.Boolean, (object)DBNull.Value);
+			database.AddInParameter(commandWrapper, "@FieldId", DbType.Guid, DBNull.Value);
+			database.AddInParameter(commandWrapper, "@ObjectId", DbType.Guid, DBNull.Value);
+			database.AddInParameter(commandWrapper, "@FieldName", DbType.String, DBNull.Value);
+			database.AddInParameter(commandWrapper, "@FieldDataType", DbType.String, DBNull.Value);
+			database.AddInParameter(commandWrapper, "@IsRequired", DbType.Boolean, DBNull.Value);
+			database.AddInParameter(commandWrapper, "@SecurityEnabled", DbType.Boolean, DBNull.Value);
 
 			whereClause = whereClause.Replace(" AND ", "|").Replace(" OR ", "|");
 
 			string[] whereParts = whereClause.ToLower().Split('|');
-			char[] whiteSpace = new char[]{'='};
+			char[] equalsSign = new char[]{'='};
 
 			foreach(string wherePart in whereParts)
 			{
 				if (wherePart.Trim().StartsWith("fieldid ") || wherePart.Trim().StartsWith("fieldid="))
 				{
-					database.SetParameterValue(commandWrapper, "@FieldId", new Guid(wherePart.Trim().Remove(0, 7).Trim().TrimStart(whiteSpace).Trim().Trim('\'') ));
+					database.SetParameterValue(commandWrapper, "@FieldId", new Guid(wherePart.Trim().Remove(0, 7).Trim().TrimStart(equalsSign).Trim().Trim('\'') ));
 					continue;
 				}
 				
 				if (wherePart.Trim().StartsWith("objectid ") || wherePart.Trim().StartsWith("objectid="))
 				{
-					database.SetParameterValue(commandWrapper, "@ObjectId", new Guid(wherePart.Trim().Remove(0, 8).Trim().TrimStart(whiteSpace).Trim().Trim('\'') ));
+					database.SetParameterValue(commandWrapper, "@ObjectId", new Guid(wherePart.Trim().Remove(0, 8).Trim().TrimStart(equalsSign).Trim().Trim('\'') ));
 					continue;
 				}
 				
 				if (wherePart.Trim().StartsWith("fieldname ") || wherePart.Trim().StartsWith("fieldname="))
 				{
-					database.SetParameterValue(commandWrapper, "@FieldName", wherePart.Trim().Remove(0, 9).Trim().TrimStart(whiteSpace).Trim().Trim('\''));
+					database.SetParameterValue(commandWrapper, "@FieldName", wherePart.Trim().Remove(0, 9).Trim().TrimStart(equalsSign).Trim().Trim('\''));
 					continue;
 				}
 				
 				if (wherePart.Trim().StartsWith("fielddatatype ") || wherePart.Trim().StartsWith("fielddatatype="))
 				{
-					database.SetParameterValue(commandWrapper, "@FieldDataType", wherePart.Trim().Remove(0, 13).Trim().TrimStart(whiteSpace).Trim().Trim('\''));
+					database.SetParameterValue(commandWrapper, "@FieldDataType", wherePart.Trim().Remove(0, 13).Trim().TrimStart(equalsSign).Trim().Trim('\''));
 					continue;
 				}
 				
 				if (wherePart.Trim().StartsWith("isrequired ") || wherePart.Trim().StartsWith("isrequired="))
 				{
-					database.SetParameterValue(commandWrapper, "@IsRequired", wherePart.Trim().Remove(0, 10).Trim().TrimStart(whiteSpace).Trim().Trim('\''));
+					database.SetParameterValue(commandWrapper, "@IsRequired", wherePart.Trim().Remove(0, 10).Trim().TrimStart(equalsSign).Trim().Trim('\''));
 					continue;
 				}
 				
 				if (wherePart.Trim().StartsWith("securityenabled ") || wherePart.Trim().StartsWith("securityenabled="))
 				{
-					database.SetParameterValue(commandWrapper, "@SecurityEnabled", wherePart.Trim().Remove(0, 15).Trim().TrimStart(whiteSpace).Trim().Trim('\''));
+					database.SetParameterValue(commandWrapper, "@SecurityEnabled", wherePart.Trim().Remove(0, 15).Trim().TrimStart(equalsSign).Trim().Trim('\''));
 					continue;
 				}
 				
@@ -258,7 +258,7 @@ namespace FennoLia.Data.SqlClient
 			
 			for (int i = 0; i < myParams.Count; i++)
 			{
-				SqlFilterParameter p = (SqlFilterParameter)myParams[i];
+				SqlFilterParameter p = myParams[i];
 				database.AddInParameter(commandWrapper, p.Name, p.DbType, p.GetValue());
 			}
 

@@ -63,11 +63,11 @@ namespace FennoLia.Data.SqlClient
 			bool.TryParse(config["useStoredProcedure"], out _useStoredProcedure);
 			_providerInvariantName = config["providerInvariantName"];
 
-			bool flag;
-			bool.TryParse(config["enableEntityTracking"], out flag);
-			EnableEntityTracking = flag;
-			bool.TryParse(config["useEntityFactory"], out flag);
-			UseEntityFactory = flag;
+			bool enabled;
+			bool.TryParse(config["enableEntityTracking"], out enabled);
+			EnableEntityTracking = enabled;
+			bool.TryParse(config["useEntityFactory"], out enabled);
+			UseEntityFactory = enabled;
 			if (!string.IsNullOrEmpty(config["entityFactoryType"]))
 				EntityCreationalFactoryType = Type.GetType(config["entityFactoryType"], true);
 

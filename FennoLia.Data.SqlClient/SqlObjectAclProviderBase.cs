@@ -187,7 +187,7 @@ namespace FennoLia.Data.SqlClient
 			// (character 39) are trimmed from both ends afterwards.
 			string[] clauses = whereClause.ToLower().Split(new char[1]{'|'});
 			char[] trimChars_equals = new char[1]{'='};
-			char[] trimChars_apost = new char[1]{Convert.ToChar(39)};
+			char[] trimChars_apost = new char[1]{'\''};
 			foreach (string clause in clauses)
             {
 				if (clause.Trim().StartsWith("objectaclid ") || clause.Trim().StartsWith("objectaclid="))
@@ -653,10 +653,10 @@ namespace FennoLia.Data.SqlClient
 			if (transactionManager != null && transactionManager.IsOpen)
 			{
 				SqlConnection conn = transactionManager.TransactionObject.Connection as SqlConnection;
-				SqlTransaction SqlTransaction = transactionManager.TransactionObject as SqlTransaction;
+				SqlTransaction transaction = transactionManager.TransactionObject as SqlTransaction;
 				// CheckConstraints makes the server enforce table constraints during the copy,
 				// which plain bulk copy would skip.
-				bulkCopy = new SqlBulkCopy(conn, SqlBulkCopyOptions.CheckConstraints, SqlTransaction);
+				bulkCopy = new SqlBulkCopy(conn, SqlBulkCopyOptions.CheckConstraints, transaction);
 			}
 			else
 			{

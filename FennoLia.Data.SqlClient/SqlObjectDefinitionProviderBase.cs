@@ -196,14 +196,14 @@ namespace FennoLia.Data.SqlClient
 			// values. For example, "ObjectName = 'Orders' AND Audited = 1" becomes "objectname =
 			// 'orders'" and "audited = 1".
 			whereClause = whereClause.Replace(" AND ", "|").Replace(" OR ", "|");
-			var parameters = whereClause.ToLower().Split('|');
+			var clauses = whereClause.ToLower().Split('|');
 			char[] argChars = new char[] {'='};
 			char[] trimChars = new char[] {'\''};
 			
 			// Each piece must start with a known column name followed by a space or '='. After
 			// that come the '=', optional spaces, and a value with optional single quotes around
 			// it.
-			foreach (var p in parameters)
+			foreach (var p in clauses)
 			{
 				if (p.Trim().StartsWith("objectid ") || p.Trim().StartsWith("objectid=")){
 					// 8 is the length of "objectid", so Remove(0,8) strips the column name. For

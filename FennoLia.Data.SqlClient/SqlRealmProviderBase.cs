@@ -113,7 +113,7 @@ namespace FennoLia.Data.SqlClient
 			SqlDatabase _db  = new SqlDatabase(_connectionString);
 					
 			// Deleting a key that does not exist affects zero rows, and the method returns false.
-			DbCommand commandWrapper = ( DbCommand )StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Delete", this._useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Delete", this._useStoredProcedure);
 			_db.AddInParameter(commandWrapper, "@RealmId", System.Data.DbType.Guid, _realmId);
 			
 			OnDataRequesting(new CommandEventArgs(commandWrapper, "Delete"));
@@ -170,7 +170,7 @@ namespace FennoLia.Data.SqlClient
 			// Create instance of the database object based on the connectionstring			
 			SqlDatabase _db  = new SqlDatabase(_connectionString);
 			
-			DbCommand commandWrapper = ( DbCommand )StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Find", this._useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Find", this._useStoredProcedure);
 
 			// One OR anywhere makes the procedure join every criterion with OR. Mixing AND and OR
 			// in one clause cannot be expressed.
@@ -314,7 +314,7 @@ namespace FennoLia.Data.SqlClient
 		
 			// This overload builds the command text from the filter parameters, ordering and
 			// paging. It does not consult the UseStoredProcedure flag.
-			DbCommand commandWrapper = (DbCommand) StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Find_Dynamic", typeof(RealmColumn), whereParameters, orderBy, start , pageLength);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Find_Dynamic", typeof(RealmColumn), whereParameters, orderBy, start , pageLength);
 
 			// need to iterate the parameters and build up the db statement.				
 			for(int i=0; i < whereParameters.Count; i++)
@@ -387,7 +387,7 @@ namespace FennoLia.Data.SqlClient
 		
 			// The list procedure takes no filter, so start and pageLength only trim rows on the
 			// client side.
-			DbCommand commandWrapper = (DbCommand)StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Get_List", this._useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Get_List", this._useStoredProcedure);
 
 			IDataReader reader = null;
 			TList<Realm> rows = new TList<Realm>();
@@ -456,7 +456,7 @@ namespace FennoLia.Data.SqlClient
 		
 			// The where and order clauses are passed as raw strings to the procedure, which
 			// decides how they are applied.
-			DbCommand commandWrapper = (DbCommand)StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_GetPaged", this._useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_GetPaged", this._useStoredProcedure);
 
 			//This will produce a different CommandText for SqlDatabase 
 			//based on a guid that doesn't change to allow command to be prepared.
@@ -536,7 +536,7 @@ namespace FennoLia.Data.SqlClient
 			// Create instance of the database object based on the connectionstring			
 			SqlDatabase _db  = new SqlDatabase(_connectionString);
 			
-			DbCommand commandWrapper = (DbCommand)StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_GetByRealmId", this._useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_GetByRealmId", this._useStoredProcedure);
 			_db.AddInParameter(commandWrapper, "@RealmId", System.Data.DbType.Guid, _realmId);
 				
 			IDataReader reader = null;
@@ -713,7 +713,7 @@ namespace FennoLia.Data.SqlClient
 		public override bool Insert(TransactionManager transactionManager, Realm entity)
 		{
 			SqlDatabase _db  = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = ( DbCommand )StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Insert", this._useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Insert", this._useStoredProcedure);
 			// A null AdminApplication is sent as DBNull so the column stores NULL.
 			_db.AddInParameter(commandWrapper, "@RealmId", System.Data.DbType.Guid, entity.RealmId);
 			_db.AddInParameter(commandWrapper, "@Realm", System.Data.DbType.String, entity.Realm);
@@ -762,7 +762,7 @@ namespace FennoLia.Data.SqlClient
         {
 			SqlDatabase _db  = new SqlDatabase(_connectionString);
 					
-			DbCommand commandWrapper = ( DbCommand )StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Update", this._useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(_db, "dbo.uspRealm_Update", this._useStoredProcedure);
 			_db.AddInParameter(commandWrapper, "@RealmId", System.Data.DbType.Guid, entity.RealmId);
 			// The row is located by its original key, so RealmId itself can be changed by an
 			// update.

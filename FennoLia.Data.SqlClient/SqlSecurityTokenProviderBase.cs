@@ -169,12 +169,12 @@ namespace FennoLia.Data.SqlClient
 			whereClause = whereClause.Replace(" AND ", "|").Replace(" OR ", "|");
 			// Lowercasing happens after the split, so the operators must be uppercase. It also
 			// lowercases the values, so UserName values reach the procedure in lower case.
-			string[] pair = whereClause.ToLower().Split('|');
+			string[] pairs = whereClause.ToLower().Split('|');
 			// Each branch removes its column name by length (tokenkey 8, realm 5,
 			// sourceapplication 17, tokencreated 12, username 8), then trims spaces, a leading '='
 			// and single quotes. A malformed Guid throws FormatException from the Guid
 			// constructor.
-			foreach(string keyvalue in pair)
+			foreach(string keyvalue in pairs)
 			{
 				// TokenKey
 				if(keyvalue.Trim().StartsWith("tokenkey ") || keyvalue.Trim().StartsWith("tokenkey="))
@@ -294,7 +294,7 @@ namespace FennoLia.Data.SqlClient
 			
 			for (int i = 0; i < sqlParams.Count; i++)
 			{
-				SqlFilterParameter sp = sqlParams[i] as SqlFilterParameter;
+				SqlFilterParameter sp = sqlParams[i];
 				// Parameters are added after the command is built, so each name must match the one
 				// used in the generated command.
 				database.AddInParameter(commandWrapper, sp.Name, sp.DbType, sp.GetValue());
@@ -325,7 +325,7 @@ namespace FennoLia.Data.SqlClient
 				{
 					if (reader.Read())
 					{
-						count = (int) reader.GetInt32(0);
+						count = reader.GetInt32(0);
 					}
 				}
 				
@@ -382,7 +382,7 @@ namespace FennoLia.Data.SqlClient
 				{
 					if (reader.Read())
 					{
-						count = (int) reader.GetInt32(0);
+						count = reader.GetInt32(0);
 					}
 				}
 				OnDataRequested(new CommandEventArgs(commandWrapper, "GetAll", securityTokenCollection));
@@ -456,7 +456,7 @@ namespace FennoLia.Data.SqlClient
 				{
 					if (reader.Read())
 					{
-						count = (int) reader.GetInt32(0);
+						count = reader.GetInt32(0);
 					}
 				}
 				OnDataRequested(new CommandEventArgs(commandWrapper, "GetPaged", securityTokenCollection));
@@ -517,7 +517,7 @@ namespace FennoLia.Data.SqlClient
 				{
 					if (reader.Read())
 					{
-						count = (int) reader.GetInt32(0);
+						count = reader.GetInt32(0);
 					}
 				}
 				OnDataRequested(new CommandEventArgs(commandWrapper, "GetBySourceApplication", securityTokenCollection));
@@ -575,7 +575,7 @@ namespace FennoLia.Data.SqlClient
 				{
 					if (reader.Read())
 					{
-						count = (int) reader.GetInt32(0);
+						count = reader.GetInt32(0);
 					}
 				}
 				OnDataRequested(new CommandEventArgs(commandWrapper, "GetByRealm", securityTokenCollection));
@@ -636,7 +636,7 @@ namespace FennoLia.Data.SqlClient
 				{
 					if (reader.Read())
 					{
-						count = (int) reader.GetInt32(0);
+						count = reader.GetInt32(0);
 					}
 				}
 				OnDataRequested(new CommandEventArgs(commandWrapper, "GetByTokenKey", securityTokenCollection));

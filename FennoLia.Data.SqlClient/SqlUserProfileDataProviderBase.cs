@@ -96,7 +96,7 @@ namespace FennoLia.Data.SqlClient
 		{
 			Database database = new SqlDatabase(_connectionString);
 			
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_Delete", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_Delete", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@ProfileDataId", DbType.Int32, _profileDataId);
 
 			OnDataRequesting(new CommandEventArgs(commandWrapper, "Delete"));
@@ -108,7 +108,7 @@ namespace FennoLia.Data.SqlClient
 			}
 			else
 			{
-				results = Utility.ExecuteNonQuery(database as Database, commandWrapper);
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
 			}
 			
 			if (DataRepository.Provider.EnableEntityTracking)
@@ -141,7 +141,7 @@ namespace FennoLia.Data.SqlClient
 				return new TList<UserProfileData>();
 
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_Find", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_Find", _useStoredProcedure);
 			bool SearchUsingOR = false;
 			if (whereClause.IndexOf(" OR ") > 0) 
 				SearchUsingOR = true;
@@ -160,29 +160,29 @@ namespace FennoLia.Data.SqlClient
 			
 			whereClause = whereClause.Replace(" AND ", "|").Replace(" OR ", "|");
 			string[] statements = whereClause.ToLower().Split(new char[] { '|' });
-			char[] tr = { '=' };
-			char[] trchar = { '\'' };
+			char[] equalsSign = { '=' };
+			char[] quote = { '\'' };
 			foreach (string statement in statements)
 			{
 				if (statement.Trim().StartsWith("profiledataid ") || statement.Trim().StartsWith("profiledataid="))
 				{
-					database.SetParameterValue(commandWrapper, "@ProfileDataId", statement.Trim().Remove(0, ("profiledataid").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@ProfileDataId", statement.Trim().Remove(0, ("profiledataid").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("applicationkey ") || statement.Trim().StartsWith("applicationkey="))
 				{
-					database.SetParameterValue(commandWrapper, "@ApplicationKey", new System.Guid(statement.Trim().Remove(0, ("applicationkey").Length).Trim().TrimStart(tr).Trim().Trim(trchar)));
+					database.SetParameterValue(commandWrapper, "@ApplicationKey", new System.Guid(statement.Trim().Remove(0, ("applicationkey").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote)));
 				}				
 				else if (statement.Trim().StartsWith("username ") || statement.Trim().StartsWith("username="))
 				{
-					database.SetParameterValue(commandWrapper, "@UserName", statement.Trim().Remove(0, ("username").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@UserName", statement.Trim().Remove(0, ("username").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("profiledata ") || statement.Trim().StartsWith("profiledata="))
 				{
-					database.SetParameterValue(commandWrapper, "@ProfileData", statement.Trim().Remove(0, ("profiledata").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@ProfileData", statement.Trim().Remove(0, ("profiledata").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().StartsWith("lastupdated ") || statement.Trim().StartsWith("lastupdated="))
 				{
-					database.SetParameterValue(commandWrapper, "@LastUpdated", statement.Trim().Remove(0, ("lastupdated").Length).Trim().TrimStart(tr).Trim().Trim(trchar));
+					database.SetParameterValue(commandWrapper, "@LastUpdated", statement.Trim().Remove(0, ("lastupdated").Length).Trim().TrimStart(equalsSign).Trim().Trim(quote));
 				}				
 				else if (statement.Trim().Length > 0) throw new System.ArgumentException("Unable to use this part of the where clause in this version of Find: " + statement);
 			}
@@ -200,7 +200,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);
@@ -241,7 +241,7 @@ namespace FennoLia.Data.SqlClient
 				sqlParams = parameters.GetParameters();
 			
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_Find_Dynamic", typeof(UserProfileDataColumn), sqlParams, orderBy, start, pageLength);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_Find_Dynamic", typeof(UserProfileDataColumn), sqlParams, orderBy, start, pageLength);
 			
 			for (int i = 0; i < sqlParams.Count; i++)
 			{
@@ -262,7 +262,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				// The command itself pages, so every row it returns is kept.
@@ -297,7 +297,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<UserProfileData> GetAll(TransactionManager transactionManager, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_Get_List", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_Get_List", _useStoredProcedure);
 			IDataReader reader = null;
 			TList<UserProfileData> rows = new TList<UserProfileData>();
 			
@@ -311,7 +311,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -347,7 +347,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<UserProfileData> GetPaged(TransactionManager transactionManager, string whereClause, string orderBy, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_GetPaged", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_GetPaged", _useStoredProcedure);
 			if (commandWrapper.CommandType == System.Data.CommandType.Text && commandWrapper.CommandText != null)
 			{
 				commandWrapper.CommandText = commandWrapper.CommandText.Replace(SqlUtil.PAGE_INDEX, SqlUtil.PAGE_INDEX + Guid.NewGuid().ToString("N").Substring(0, 8));
@@ -370,7 +370,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				// Paging has already happened on the server, so all returned rows are kept.
@@ -403,7 +403,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<UserProfileData> GetByApplicationKey(TransactionManager transactionManager, System.Guid _applicationKey, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_GetByApplicationKey", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_GetByApplicationKey", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@ApplicationKey", DbType.Guid, _applicationKey);
 			IDataReader reader = null;
 			TList<UserProfileData> rows = new TList<UserProfileData>();
@@ -418,7 +418,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -451,7 +451,7 @@ namespace FennoLia.Data.SqlClient
 		public override TList<UserProfileData> GetByApplicationUser(TransactionManager transactionManager, System.Guid _applicationKey, System.String _userName, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_GetByApplicationUser", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_GetByApplicationUser", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@ApplicationKey", DbType.Guid, _applicationKey);
 			database.AddInParameter(commandWrapper, "@UserName", DbType.String, _userName);
 			IDataReader reader = null;
@@ -467,7 +467,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -499,7 +499,7 @@ namespace FennoLia.Data.SqlClient
 		public override UserProfileData GetByProfileDataId(TransactionManager transactionManager, int _profileDataId, int start, int pageLength, out int count)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_GetByProfileDataId", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_GetByProfileDataId", _useStoredProcedure);
 			database.AddInParameter(commandWrapper, "@ProfileDataId", DbType.Int32, _profileDataId);
 			IDataReader reader = null;
 			TList<UserProfileData> rows = new TList<UserProfileData>();
@@ -514,7 +514,7 @@ namespace FennoLia.Data.SqlClient
 				}
 				else
 				{
-					reader = Utility.ExecuteReader(database as Database, commandWrapper);
+					reader = Utility.ExecuteReader(database, commandWrapper);
 				}
 				
 				Fill(reader, rows, start, pageLength);				
@@ -584,7 +584,7 @@ namespace FennoLia.Data.SqlClient
 		public override bool Insert(TransactionManager transactionManager, UserProfileData entity)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_Insert", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_Insert", _useStoredProcedure);
             
             database.AddOutParameter(commandWrapper, "@ProfileDataId", DbType.Int32, 4);
             
@@ -602,7 +602,7 @@ namespace FennoLia.Data.SqlClient
 			}
 			else
 			{
-				results = Utility.ExecuteNonQuery(database as Database, commandWrapper);
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
 			}
 
 			object pkProfileDataId = database.GetParameterValue(commandWrapper, "@ProfileDataId");
@@ -628,7 +628,7 @@ namespace FennoLia.Data.SqlClient
 		public override bool Update(TransactionManager transactionManager, UserProfileData entity)
 		{
 			Database database = new SqlDatabase(_connectionString);
-			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database as Database, "dbo.uspUserProfileData_Update", _useStoredProcedure);
+			DbCommand commandWrapper = StoredProcedureProvider.GetCommandWrapper(database, "dbo.uspUserProfileData_Update", _useStoredProcedure);
 			
             database.AddInParameter(commandWrapper, "@ProfileDataId", DbType.Int32, entity.ProfileDataId);
             database.AddInParameter(commandWrapper, "@ApplicationKey", DbType.Guid, entity.ApplicationKey);
@@ -646,7 +646,7 @@ namespace FennoLia.Data.SqlClient
 			}
 			else
 			{
-				results = Utility.ExecuteNonQuery(database as Database, commandWrapper);
+				results = Utility.ExecuteNonQuery(database, commandWrapper);
 			}
             
 			if (DataRepository.Provider.EnableEntityTracking) EntityManager.StopTracking(entity.EntityTrackingKey);			
